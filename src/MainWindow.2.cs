@@ -11,8 +11,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Threading;
-using static Windows10Debloater.WDGlobal;
-using static Windows10Debloater.WinAPI;
 
 namespace Windows10Debloater
 {

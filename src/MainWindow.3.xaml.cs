@@ -441,7 +441,7 @@ namespace Windows10Debloater
                     // The Other section ends at the first ")" found after its marker.
                     otherSec.SelectString = FTDReturnFirstString(tblStringDelNewLNewCR, otherSec.FindString2, ")", tblOtherStringStartIndex);
 
-                    OutputStatusBarMessage(filenameSelect, "srbtnselectionfileloadmessageps1");
+                    OutputStatusBarMessage(filenameSelect, "sftdps1rbtnselectionfileloadmessage");
                 }
                 else
                 {
@@ -799,6 +799,29 @@ namespace Windows10Debloater
             EZDFillTextboxInputAndStatusBarMessage(functionString);
         }
 
+        // RE button: opens the read/edit window of that button's function
+        public void EZDReadEditWindow(object sender, RoutedEventArgs e)
+        {
+            Button btn = (Button)sender;
+            EZDReadEdit wEZDREdit = new EZDReadEdit(btn.Name, btn);
+            wEZDREdit.Owner = this;
+            wEZDREdit.ShowDialog();
+        }
+
+        // Read: the script box can not be changed
+        private void EZDReadButton(object sender, RoutedEventArgs e)
+        {
+            ezdTboxInput.IsReadOnly = true;
+            OutputStatusBarMessage("", "sezdreadmodemessage");
+        }
+
+        // Edit: the script box can be changed before running it
+        private void EZDEditButton(object sender, RoutedEventArgs e)
+        {
+            ezdTboxInput.IsReadOnly = false;
+            OutputStatusBarMessage("", "sezdeditmodemessage");
+        }
+
         // Clears the input and output textboxes
         private void EZDClear_Click(object sender, RoutedEventArgs e)
         {
@@ -823,8 +846,9 @@ namespace Windows10Debloater
             {
                 eztbOutput.Clear();
                 // Must run before the counter reads Count, since this fills
-                // dictStringListStringEZDScript.
-                EZDCreateDictScriptToRun(globalEZDScriptHolder);
+                // dictStringListStringEZDScript. Edit mode runs the script box, which may have been
+                // changed; normal mode shows a summary there and runs the stored script.
+                EZDCreateDictScriptToRun(modeProgramState == "edit" ? ezdTboxInput.Text : globalEZDScriptHolder);
                 totalCounter = dictStringListStringEZDScript.Count;
                 counter = 0;
                 scriptToRun = "";

@@ -223,6 +223,72 @@ namespace Windows10Debloater
             EZDChangeBCBasedOnLang();
         }
 
+        // The normal-mode buttons: the read/edit layout without its RE buttons
+        public void EZDCreateButtons()
+        {
+            EZDCreateButtonsWithReadEditButtons();
+            // Each caption button sits in a row panel right after its RE button.
+            foreach (Button button in listBtnsEZD)
+            {
+                ((StackPanel)button.Parent).Children.RemoveAt(0);
+            }
+        }
+
+        // Tooltips of the EZD buttons in the current language
+        public void EZDChangeTTBasedOnLang()
+        {
+            EZDAddTTBasedOnFileName(ReturnFileNameBasedOnLang(currentTranslatedToolTipsPathAndFilenameEZD, englishEZDToolTipsPathAndFilename));
+        }
+
+        // Captions of the EZD buttons in the current language
+        public void EZDChangeBCBasedOnLang()
+        {
+            EZDChangeBtnContentsBasedOnFileName(ReturnFileNameBasedOnLang(currentTranslatedButtonNamesPathAndFilenameEZD, englishEZDButtonNamesPathAndFilename));
+        }
+
+        public void EZDCreateDictTTBasedOnFileName(string fileName)
+        {
+            if (CheckFileExists(fileName))
+            {
+                stringEZDToolTips = File.ReadAllText(fileName);
+                dictStringStringEZDToolTips = ReturnDictFromNameTextPairs(stringEZDToolTips);
+            }
+            else
+            {
+                ModernWpf.MessageBox.Show(fileName + " " + sfiledoesnotexistmessage);
+            }
+        }
+
+        public void EZDCreateDictBtnContentsBasedOnFileName(string fileName)
+        {
+            if (CheckFileExists(fileName))
+            {
+                stringEZDBtnContent = File.ReadAllText(fileName);
+                dictStringStringEZDBtnContent = ReturnDictFromNameTextPairs(stringEZDBtnContent);
+            }
+            else
+            {
+                ModernWpf.MessageBox.Show(fileName + " " + sfiledoesnotexistmessage);
+            }
+        }
+
+        // Pairs the ';' separated fields of a "name;text;" file as key and value, with the rules of
+        // FTDCreateDictRbtnContentsBasedOnFileName: trimmed, first occurrence wins, a last unpaired
+        // field is ignored.
+        public Dictionary<string, string> ReturnDictFromNameTextPairs(string fileText)
+        {
+            var dictNameText = new Dictionary<string, string>();
+            var listExchange = fileText.Replace("\n", "").Replace("\r", "").Split(';').ToList();
+            for (int i = 0; i < listExchange.Count() - 1; i += 2)
+            {
+                if (!(dictNameText.ContainsKey(listExchange[i].Trim())))
+                {
+                    dictNameText.Add(listExchange[i].Trim(), listExchange[i + 1].Trim());
+                }
+            }
+            return dictNameText;
+        }
+
         public void EZDAddTTBasedOnFileName(string fileName)
         {
             EZDCreateDictTTBasedOnFileName(fileName);
@@ -434,6 +500,232 @@ namespace Windows10Debloater
             }
         }
 
+
+        // The tooltips and checkbox names in the current language
+        public void ADDAddTTBasedOnLang()
+        {
+            ADDAddTTBasedOnFileName(ReturnFileNameBasedOnLang(currentTranslatedToolTipsPathAndFilenameADD, englishADDToolTipsPathAndFilename));
+            ADDChangeCheckBoxContentsBasedOnFileName(ReturnFileNameBasedOnLang(currentTranslatedCheckboxNamesPathAndFilenameADD, englishADDCheckboxNamesPathAndFilename));
+        }
+
+        // The script is the file up to its end marker
+        public void ADDGetScript()
+        {
+            scriptADD = stringADD.Substring(0, stringADD.IndexOf("<#end#>"));
+        }
+
+        // Each "<#Heading#>" line starts a section; the lines after it, up to the next heading, are its script
+        public void ADDCreateDict()
+        {
+            dictStringListStringADDScript = new Dictionary<string, List<string>>();
+            string heading = "";
+            foreach (string line in scriptADD.Split('\n'))
+            {
+                string lineNoReturn = line.TrimEnd('\r');
+                if (lineNoReturn.StartsWith("<#") && lineNoReturn.EndsWith("#>"))
+                {
+                    heading = lineNoReturn.Substring(2, lineNoReturn.Length - 4);
+                    dictStringListStringADDScript[heading] = new List<string>();
+                }
+                else if (heading != "")
+                {
+                    dictStringListStringADDScript[heading].Add(lineNoReturn);
+                }
+            }
+        }
+
+        // A checkbox for every section but Undo All. Name and Uid are the heading's key, which the
+        // name and tooltip files and ADDReadEdit use; DataContext keeps the heading itself.
+        public void ADDCreateDictCboxString()
+        {
+            dictCboxStringADDScript.Clear();
+            listChksADD = new List<CheckBox>();
+            foreach (KeyValuePair<string, List<string>> section in dictStringListStringADDScript)
+            {
+                if (section.Key != "Undo All")
+                {
+                    string key = ReturnFirstTwoWordsNoSpaceLower(section.Key);
+                    CheckBox cbox = new CheckBox { Content = section.Key, DataContext = section.Key, Name = key, Uid = key };
+                    dictCboxStringADDScript.Add(cbox, string.Join(Environment.NewLine, section.Value));
+                    listChksADD.Add(cbox);
+                }
+            }
+        }
+
+        // Puts the checkboxes on the tab; in edit mode each one follows an RE button
+        public void ADDAddCboxFromDictToTab()
+        {
+            addMainStackPanel.Children.Clear();
+            foreach (CheckBox cbox in dictCboxStringADDScript.Keys)
+            {
+                if (modeProgramState == "edit")
+                {
+                    StackPanel row = new StackPanel { Orientation = Orientation.Horizontal };
+                    Button readEditButton = new Button { Content = "RE", Uid = cbox.Uid, DataContext = cbox.DataContext, Width = 30, Height = 30, Margin = new Thickness(0, 0, 3, 0) };
+                    readEditButton.Click += ADDReadEditWindow;
+                    row.Children.Add(readEditButton);
+                    row.Children.Add(cbox);
+                    addMainStackPanel.Children.Add(row);
+                }
+                else
+                {
+                    addMainStackPanel.Children.Add(cbox);
+                }
+            }
+        }
+
+        // RE button: opens the read/edit window of that section
+        public void ADDReadEditWindow(object sender, RoutedEventArgs e)
+        {
+            Button btn = (Button)sender;
+            ADDReadEdit wADDREdit = new ADDReadEdit(btn.DataContext.ToString(), btn);
+            wADDREdit.Owner = this;
+            wADDREdit.ShowDialog();
+        }
+
+        private void ADDDesktopPreset_Click(object sender, RoutedEventArgs e)
+        {
+            ADDCheckPreset(fileNameADDDesktopPresetTxt);
+        }
+
+        private void ADDLaptopPreset_Click(object sender, RoutedEventArgs e)
+        {
+            ADDCheckPreset(fileNameADDLaptopPresetTxt);
+        }
+
+        private void ADDMinimalPreset_Click(object sender, RoutedEventArgs e)
+        {
+            ADDCheckPreset(fileNameADDMinimalPresetTxt);
+        }
+
+        private void ADDVMPreset_Click(object sender, RoutedEventArgs e)
+        {
+            ADDCheckPreset(fileNameADDVMPresetTxt);
+        }
+
+        // A preset file lists the headings to tick, one to a line; every other checkbox is unticked
+        public void ADDCheckPreset(string fileName)
+        {
+            if (CheckFileExists(fileName))
+            {
+                stringADDPreset = File.ReadAllText(fileName);
+                listStringADDPreset = stringADDPreset.Split('\n').Select(line => line.Trim()).ToList();
+                foreach (CheckBox cbox in listChksADD)
+                {
+                    cbox.IsChecked = listStringADDPreset.Contains(cbox.DataContext.ToString());
+                }
+            }
+            else
+            {
+                ModernWpf.MessageBox.Show(fileName + " " + sfiledoesnotexistmessage);
+            }
+        }
+
+        // The ticked sections' scripts, in order, each under its heading
+        public string ADDGetScriptOfCheckedCboxes()
+        {
+            string script = "";
+            foreach (KeyValuePair<CheckBox, string> item in dictCboxStringADDScript)
+            {
+                if (item.Key.IsChecked == true)
+                {
+                    script += "<#" + item.Key.DataContext + "#>" + Environment.NewLine + item.Value + Environment.NewLine;
+                }
+            }
+            return script;
+        }
+
+        private void ADDSeeScript_Click(object sender, RoutedEventArgs e)
+        {
+            string script = ADDGetScriptOfCheckedCboxes();
+            if (script == "")
+            {
+                ModernWpf.MessageBox.Show(saddchosenothingmessage);
+            }
+            else
+            {
+                ADDSeeScript wADDSeeScript = new ADDSeeScript(script);
+                wADDSeeScript.Owner = this;
+                wADDSeeScript.ShowDialog();
+            }
+        }
+
+        private void ADDRunScript_Click(object sender, RoutedEventArgs e)
+        {
+            string script = ADDGetScriptOfCheckedCboxes();
+            if (script == "")
+            {
+                ModernWpf.MessageBox.Show(saddchosenothingmessage);
+            }
+            else
+            {
+                ADDAskAndRunScript(script, saddrunscriptmessageboxmessage, saddrunscriptmessageboxcaption);
+            }
+        }
+
+        private void ADDUndoAll_Click(object sender, RoutedEventArgs e)
+        {
+            ADDAskAndRunScript(string.Join(Environment.NewLine, dictStringListStringADDScript["Undo All"]), saddundoallmessageboxmessage, saddundoallmessageboxcaption);
+        }
+
+        // After OK the script runs through PowerShell and its output, or the error, is shown
+        public void ADDAskAndRunScript(string script, string message, string caption)
+        {
+            if (ModernWpf.MessageBox.Show(message, caption, MessageBoxButton.OKCancel, MessageBoxImage.Warning) == MessageBoxResult.OK)
+            {
+                string output;
+                try
+                {
+                    output = EZDRunScript(script);
+                }
+                catch (Exception err)
+                {
+                    output = serrorscriptmessage + " " + err.Message;
+                }
+                ADDRunOutput wADDRunOutput = new ADDRunOutput(output);
+                wADDRunOutput.Owner = this;
+                wADDRunOutput.ShowDialog();
+            }
+        }
+
+        // The keys of the ticked checkboxes
+        public void ADDGetCboxesCheckedToList()
+        {
+            listStringADDCboxChecked = listChksADD.Where(cbox => cbox.IsChecked == true).Select(cbox => cbox.Uid).ToList();
+        }
+
+        // The whole file again: every section from memory, then Undo All and the end marker
+        public void ADDGetEntireUpdatedAdvancedScriptFromMemory()
+        {
+            string script = "";
+            foreach (KeyValuePair<CheckBox, string> item in dictCboxStringADDScript)
+            {
+                script += "<#" + item.Key.DataContext + "#>" + Environment.NewLine + item.Value + Environment.NewLine;
+            }
+            script += "<#Undo All#>" + Environment.NewLine + string.Join(Environment.NewLine, dictStringListStringADDScript["Undo All"]) + Environment.NewLine;
+            addGetEntireAdvancedScriptFromUpdatedCheckboxesMemory = script + "<#end#>";
+        }
+
+        public void ADDSaveAdvancedScript()
+        {
+            File.WriteAllText(fileNameADDTxt, addGetEntireAdvancedScriptFromUpdatedCheckboxesMemory);
+        }
+
+        // Reads the file again and rebuilds the checkboxes in the current mode with the same ticks
+        public void ADDRefreshAdvancedDebloaterTab()
+        {
+            ADDGetCboxesCheckedToList();
+            ADDOpenADDFile();
+            ADDGetScript();
+            ADDCreateDict();
+            ADDCreateDictCboxString();
+            ADDAddCboxFromDictToTab();
+            ADDAddTTBasedOnLang();
+            foreach (CheckBox cbox in listChksADD)
+            {
+                cbox.IsChecked = listStringADDCboxChecked.Contains(cbox.Uid);
+            }
+        }
 
         /// <summary>
         /// Creates the rbtn tool tips.

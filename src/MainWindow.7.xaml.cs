@@ -383,7 +383,7 @@ namespace Windows10Debloater
             //EZ Debloater
             ezdebloatertabtbk = new TextBlock();
             ezStackPanel = new DockPanel();
-            ezdebloatertabitem = new TabItem { Header = ezdebloatertabtbk, Content = ezStackPanel };
+            ezdebloatertabitem = new TabItem { Name = "ezdebloatertabitem", Header = ezdebloatertabtbk, Content = ezStackPanel };
             Tabs1.Items.Add(ezdebloatertabitem);
 
             Grid ezGrid = new Grid();
@@ -466,7 +466,7 @@ namespace Windows10Debloater
             //Advanced Debloater
             advanceddebloatertabtbk = new TextBlock();
             DockPanel addDockPanel = new DockPanel();
-            advanceddebloatertabitem = new TabItem { Header = advanceddebloatertabtbk, Content = addDockPanel };
+            advanceddebloatertabitem = new TabItem { Name = "advanceddebloatertabitem", Header = advanceddebloatertabtbk, Content = addDockPanel };
             Tabs1.Items.Add(advanceddebloatertabitem);
 
             advanceddebloatertbk = new TextBlock { TextWrapping = TextWrapping.Wrap };
@@ -512,7 +512,7 @@ namespace Windows10Debloater
             //Fine Tuning Debloater
             finetuningdebloatertabtbk = new TextBlock();
             Tabs2 = new TabControl();
-            finetuningtabitem = new TabItem { Header = finetuningdebloatertabtbk, Content = Tabs2 };
+            finetuningtabitem = new TabItem { Name = "finetuningtabitem", Header = finetuningdebloatertabtbk, Content = Tabs2 };
             Tabs1.Items.Add(finetuningtabitem);
 
             //Third party
@@ -657,7 +657,7 @@ namespace Windows10Debloater
             //Output
             outputtabtbk = new TextBlock();
             DockPanel outputDockPanel = new DockPanel();
-            outputtabitem = new TabItem { Header = outputtabtbk, Content = outputDockPanel };
+            outputtabitem = new TabItem { Name = "outputtabitem", Header = outputtabtbk, Content = outputDockPanel };
             Tabs2.Items.Add(outputtabitem);
 
             StackPanel outputButtonPanel = new StackPanel { Orientation = Orientation.Horizontal };

@@ -267,6 +267,139 @@ namespace Windows10Debloater
         }
     #endregion
 
+    #region FTDAllSections
+        // FTDAllSections
+        internal List<Section> FTDAllSections ()
+        {
+            // The twenty sections in the order of the data, selection and tooltip files.
+            return new List<Section> { browsersthirdSec, communicationsthirdSec, developmentthirdSec, documentthirdSec, gamesthirdSec,
+                microsofttoolsthirdSec, multimediatoolsthirdSec, protoolsthirdSec, utilitiesthirdSec, windowsAppsSec, privacytelemetrySec,
+                uipersonSec, onedriveSec, systemSec, startmenuSec, uwpappsSec, gamingSec, defendersecuritySec, contextmenuSec, otherSec };
+        }
+    #endregion
+
+    #region FTDOpenSelectFileForTempMemory
+        // FTDOpenSelectFileForTempMemory
+        public void FTDOpenSelectFileForTempMemory (String stringSelect)
+        {
+            // Same layout and stripping as a selection file: each section runs from its marker to
+            // the next one, the last to "<#end#>".
+            String stempSelect = stringSelect.Replace("\n", "").Replace("\r", "").Replace("\t", "").Replace("\"", "").Replace(" ", "");
+            List<Section> listSections = FTDAllSections();
+            for (int i = 0; i < listSections.Count; i++)
+            {
+                String stringNextFind = i + 1 < listSections.Count ? listSections[i + 1].FindString : "<#end#>";
+                int indexOfSec = this.FTDReturnFindStringIndexAddStringLength(stempSelect, listSections[i].FindString);
+                listSections[i].SelectString = this.FTDReturnFirstString(stempSelect, listSections[i].FindString, stringNextFind, indexOfSec);
+            }
+        }
+    #endregion
+
+    #region FTDOpenSelectFileAndCheckRbtns
+        // FTDOpenSelectFileAndCheckRbtns
+        public bool FTDOpenSelectFileAndCheckRbtns (String filenameSelect)
+        {
+            // A compatible selection file checks its radio buttons; any other leaves them as they are.
+            bool boolCompatible = this.FTDOpenSelectFileAndReturnIfCompatible(filenameSelect);
+            if (boolCompatible)
+            {
+                foreach (Section sec in FTDAllSections())
+                {
+                    sec.MakeSelectList();
+                }
+                this.FTDCheckAllRbtnsWithSelectList();
+            }
+            return boolCompatible;
+        }
+    #endregion
+
+    #region FTDRefreshFineTuningDebloaterTab
+        // FTDRefreshFineTuningDebloaterTab
+        public void FTDRefreshFineTuningDebloaterTab ()
+        {
+            // The selection is kept in memory while every radio button is made again in the
+            // current mode with its labels, tooltips and theme.
+            this.FTDOutputRbtnsToTempMemory();
+            this.FTDClearAllStackPanels();
+            foreach (Section sec in FTDAllSections())
+            {
+                sec.RadioButtons.Clear();
+            }
+            if (modeProgramState == "edit")
+            {
+                this.FTDAddAllRbtnsToTabsWithReadEdit();
+            }
+            else
+            {
+                this.FTDAddAllRbtnsToTabsNormal();
+            }
+            this.FTDChangeRbtnContentsBasedOnFileName(ReturnFileNameBasedOnLang(currentTranslatedRadioButtonNamesPathAndFilenameFTD, englishFTDRadioButtonNamesPathAndFilename));
+            this.ClearToolTipsStringsListsDicts();
+            this.CheckLanguageChangeRbtnsToolTipsNotworking();
+            this.FTDChangeRbtnsThemeToCurrentSetting();
+            this.FTDOpenCurrentRbtnSelectionsFromTempMemory();
+            this.FTDRunSearchUsedBefore();
+        }
+    #endregion
+
+    #region FTDChangeRbtnsToDark
+        // FTDChangeRbtnsToDark
+        public void FTDChangeRbtnsToDark ()
+        {
+            this.FTDChangeRbtnsTemplates("styleRbtnDarkModeSteelBlue", "styleRbtnDarkModeDarkSlateBlue");
+        }
+    #endregion
+
+    #region FTDChangeRbtnsToLight
+        // FTDChangeRbtnsToLight
+        public void FTDChangeRbtnsToLight ()
+        {
+            // The templates the radio buttons were made with.
+            this.FTDChangeRbtnsTemplates("styleRbtnLightModeSkyBlue", "styleRbtnLightModePowderBlue");
+        }
+    #endregion
+
+    #region FTDChangeRbtnsTemplates
+        // FTDChangeRbtnsTemplates
+        public void FTDChangeRbtnsTemplates (String templateFirstAndThird, String templateSecond)
+        {
+            // The Tag ends in the radio button's place in its row: 1 and 3 take the first
+            // template, 2 the second.
+            foreach (RadioButton r in listRbtnsFTD)
+            {
+                r.Template = (ControlTemplate)FindResource(r.Tag.ToString().EndsWith("2") ? templateSecond : templateFirstAndThird);
+            }
+        }
+    #endregion
+
+    #region Rbtn_Checked
+        // Rbtn_Checked
+        private void Rbtn_Checked (Object sender, RoutedEventArgs e)
+        {
+            // Checked comes before Click, so this marks the option as checked by this click.
+            ((RadioButton)sender).DataContext = true;
+        }
+    #endregion
+
+    #region Rbtn_Clicked
+        // Rbtn_Clicked
+        private void Rbtn_Clicked (Object sender, RoutedEventArgs e)
+        {
+            // A click on an option that was already checked clears it, so a row can be left with
+            // nothing chosen.
+            RadioButton r = (RadioButton)sender;
+            if ((bool)r.DataContext)
+            {
+                r.DataContext = false;
+            }
+            else
+            {
+                r.IsChecked = false;
+            }
+            this.FTDRunSearchUsedBefore();
+        }
+    #endregion
+
     #region FTDChangeRbtnsThemeToCurrentSetting
         // FTDChangeRbtnsThemeToCurrentSetting
         public void FTDChangeRbtnsThemeToCurrentSetting ()
@@ -515,7 +648,7 @@ namespace Windows10Debloater
                     // FindString.
                     otherSec.SelectString = this.FTDReturnFirstString(stempSelect, otherSec.FindString, "<#end#>", indexOfotherSec);
 
-                    OutputStatusBarMessage(filenameSelect, "srbtnselectionfileloadmessage");
+                    OutputStatusBarMessage(filenameSelect, "sftdrbtnselectionfileloadmessage");
                 }
                 else
                 {

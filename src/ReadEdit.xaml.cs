@@ -9,16 +9,16 @@ namespace Windows10Debloater
     /// </summary>
     public partial class ReadEdit : Window
     {
-        private readonly string sreadbtn = MainWindow.sreadezdbtn;
-        private readonly string seditbtn = MainWindow.seditezdbtn;
-        private readonly string ssavebtn = MainWindow.ssavebtn;
+        private readonly string sreadbtn = MainWindow.sezdreadbtn;
+        private readonly string seditbtn = MainWindow.sezdeditbtn;
+        private readonly string ssavebtn = MainWindow.sftdsavebtn;
         private readonly string sreadmodemessage = MainWindow.sezdreadmodemessage;
         private readonly string seditmodemessage = MainWindow.sezdeditmodemessage;
-        private readonly string srereadedittitle = MainWindow.srereadedittitle;
-        private readonly string srechangessavedmessage = MainWindow.srechangessavedmessage;
-        private readonly string srefilenotexist = MainWindow.srefilenotexist;
+        private readonly string srereadedittitle = MainWindow.sftdrereadedittitle;
+        private readonly string srechangessavedmessage = MainWindow.sftdrechangessavedmessage;
+        private readonly string srefilenotexist = MainWindow.sftdrefilenotexist;
 
-        private readonly string moduleFileName = MainWindow.functionFileName;
+        private readonly string moduleFileName = MainWindow.fileNameFTDFunctionsTxt;
         private string functionNameReadEdit = "";
         /// <summary>
         /// The top and bottom parts hold the module text around the function, so that a save

@@ -12,7 +12,7 @@ namespace Windows10Debloater
         /// constructed, so they must be set before this window is created.
         /// </summary>
         string srunoutputtitle = MainWindow.sadvancedrunoutputtitle;
-        string sclosebtn = MainWindow.sadvancedclosebtn;
+        string sclosebtn = MainWindow.saddclosebtn;
         public RunOutput(string output)
         {
             InitializeComponent();

@@ -7,9 +7,9 @@ namespace Windows10Debloater
     /// </summary>
     public partial class SeeScript : Window
     {
-        string sseescripttitle = MainWindow.sadvancedseescriptbtn;
-        string schosennothingmessage = MainWindow.sadvancedchosenothingmessage;
-        string sclosebtn = MainWindow.sadvancedclosebtn;
+        string sseescripttitle = MainWindow.saddseescriptbtn;
+        string schosennothingmessage = MainWindow.saddchosenothingmessage;
+        string sclosebtn = MainWindow.saddclosebtn;
         public SeeScript(string functionHolder)
         {
             InitializeComponent();

@@ -121,5 +121,13 @@ namespace Windows10Debloater
     /// </summary>
     public partial class App : Application
     {
+        /// <summary>
+        /// The program starts with the main window, which builds itself in code.
+        /// </summary>
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            new MainWindow().Show();
+        }
     }
 }

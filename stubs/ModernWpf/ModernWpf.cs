@@ -1,0 +1,64 @@
+// Stand-in for the ModernWpf package, which NuGet does not serve. It holds only the members this
+// program calls: a message box that shows a plain WPF message box, and a theme manager that
+// recolours the application's window and control brushes. It is compiled into the app by
+// src/Windows10Debloater.csproj.
+using System.Windows;
+using System.Windows.Media;
+
+namespace ModernWpf
+{
+    public enum ApplicationTheme
+    {
+        Light,
+        Dark
+    }
+
+    public class ThemeManager
+    {
+        private ApplicationTheme applicationTheme = ApplicationTheme.Light;
+
+        public static ThemeManager Current { get; } = new ThemeManager();
+
+        /// <summary>
+        /// Setting the theme puts light or dark background and text brushes under the system colour
+        /// keys in the application's resources, which the default window and control styles read.
+        /// </summary>
+        public ApplicationTheme ApplicationTheme
+        {
+            get { return applicationTheme; }
+            set
+            {
+                applicationTheme = value;
+                bool dark = value == ApplicationTheme.Dark;
+                Brush background = dark ? new SolidColorBrush(Color.FromRgb(32, 32, 32)) : Brushes.White;
+                Brush text = dark ? Brushes.White : Brushes.Black;
+                ResourceDictionary resources = Application.Current.Resources;
+                resources[SystemColors.WindowBrushKey] = background;
+                resources[SystemColors.ControlBrushKey] = background;
+                resources[SystemColors.MenuBrushKey] = background;
+                resources[SystemColors.WindowTextBrushKey] = text;
+                resources[SystemColors.ControlTextBrushKey] = text;
+                resources[SystemColors.MenuTextBrushKey] = text;
+            }
+        }
+    }
+
+    public static class MessageBox
+    {
+        public static MessageBoxResult Show(string messageBoxText)
+        {
+            return System.Windows.MessageBox.Show(messageBoxText);
+        }
+
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
+        {
+            return System.Windows.MessageBox.Show(messageBoxText, caption, button, icon);
+        }
+    }
+}
+
+namespace ModernWpf.Controls { }
+
+namespace ModernWpf.Controls.Primitives { }
+
+namespace ModernWpf.Media.Animation { }

@@ -702,7 +702,8 @@ namespace Windows10Debloater
             {
                 script += "<#" + item.Key.DataContext + "#>" + Environment.NewLine + item.Value + Environment.NewLine;
             }
-            script += "<#Undo All#>" + Environment.NewLine + string.Join(Environment.NewLine, dictStringListStringADDScript["Undo All"]) + Environment.NewLine;
+            // Undo All is last: its lines end with the text before the end marker, so no line end is added.
+            script += "<#Undo All#>" + Environment.NewLine + string.Join(Environment.NewLine, dictStringListStringADDScript["Undo All"]);
             addGetEntireAdvancedScriptFromUpdatedCheckboxesMemory = script + "<#end#>";
         }
 

@@ -845,6 +845,9 @@ namespace Windows10Debloater
             try
             {
                 eztbOutput.Clear();
+                // Clears the variables content, so a run never holds an earlier run's steps
+                listStringEZDHeaderFooterScript = new List<string>();
+                dictStringListStringEZDScript = new Dictionary<string, List<string>>();
                 // Must run before the counter reads Count, since this fills
                 // dictStringListStringEZDScript. Edit mode runs the script box, which may have been
                 // changed; normal mode shows a summary there and runs the stored script.
@@ -888,10 +891,6 @@ namespace Windows10Debloater
                                         .Substring(listStringEZDHeaderFooterScript[listStringEZDHeaderFooterScript.Count - 1].IndexOf("\"") + 1,
                                         (listStringEZDHeaderFooterScript[listStringEZDHeaderFooterScript.Count - 1].LastIndexOf("\"")) - (listStringEZDHeaderFooterScript[listStringEZDHeaderFooterScript.Count - 1].IndexOf("\"")) - 1);
                 eztbOutput.Text += listStringEZDHeaderFooterScriptFooter;
-
-                // Clears the variables content
-                listStringEZDHeaderFooterScript = new List<string>();
-                dictStringListStringEZDScript = new Dictionary<string, List<string>>();
             }
             catch (Exception err)
             {

@@ -825,14 +825,15 @@ namespace Windows10Debloater
                 {
                     // The format is "Name: text". For example, a button named X with the entry
                     // "Removes X" shows "X: Removes X".
-                    ToolTip tooltip = new ToolTip { Content = ii_rbtns.Name.ToString() + ": " + dictToolTips[ii_rbtns.Name.ToString()] };
-                    // A new ToolTip object replaces whatever tooltip was there, so calling this
-                    // again does not stack content.
+                    // The searches match on this text, so the tooltip is the text itself.
+                    string tooltip = ii_rbtns.Name.ToString() + ": " + dictToolTips[ii_rbtns.Name.ToString()];
+                    // The new text replaces whatever tooltip was there, so calling this again
+                    // does not stack content.
                     ii_rbtns.ToolTip = tooltip;
                 }
                 else // no tt txt assigned
                 {
-                    ToolTip tooltip = new ToolTip { Content = ii_rbtns.Name.ToString() };
+                    string tooltip = ii_rbtns.Name.ToString();
                     ii_rbtns.ToolTip = tooltip;
                 }
             }

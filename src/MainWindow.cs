@@ -376,7 +376,8 @@ namespace Windows10Debloater
         // Rbtn_Checked
         private void Rbtn_Checked (Object sender, RoutedEventArgs e)
         {
-            // Checked comes before Click, so this marks the option as checked by this click.
+            // Checked comes before Click, so this marks the option as checked by this click. Code
+            // that checks an option clears the mark again.
             ((RadioButton)sender).DataContext = true;
         }
     #endregion
@@ -510,6 +511,9 @@ namespace Windows10Debloater
                     if (r.Uid.ToString() == s)
                     {
                         r.IsChecked = true;
+                        // Checked by code, not by a click: clears Rbtn_Checked's mark, so one
+                        // click clears the option again.
+                        r.DataContext = false;
                     }
                 }
             }

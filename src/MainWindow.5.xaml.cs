@@ -299,8 +299,9 @@ namespace Windows10Debloater
             // These run after all the fields above are assigned, so any of them that reads the s*
             // fields or numLanguageItemsCol sees the new language.
             ADDAddTTBasedOnLang();
-            EZDChangeTTBasedOnLang();
+            // Captions before tooltips: an EZD tooltip starts with its button's caption.
             EZDChangeBCBasedOnLang();
+            EZDChangeTTBasedOnLang();
 
             // Called after the tooltip and name refreshes above, so it runs once the
             // language-dependent fields are in place.

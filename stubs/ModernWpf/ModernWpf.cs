@@ -3,6 +3,7 @@
 // recolours the application's window and control brushes. It is compiled into the app by
 // src/Windows10Debloater.csproj.
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Media;
 
 namespace ModernWpf
@@ -21,7 +22,8 @@ namespace ModernWpf
 
         /// <summary>
         /// Setting the theme puts light or dark background and text brushes under the system colour
-        /// keys in the application's resources, which the default window and control styles read.
+        /// keys in the application's resources, which the default window and text box styles read.
+        /// Buttons, checkboxes, tabs and menus keep their fixed light faces and dark text.
         /// </summary>
         public ApplicationTheme ApplicationTheme
         {
@@ -37,8 +39,8 @@ namespace ModernWpf
                 resources[SystemColors.ControlBrushKey] = background;
                 resources[SystemColors.MenuBrushKey] = background;
                 resources[SystemColors.WindowTextBrushKey] = text;
-                resources[SystemColors.ControlTextBrushKey] = text;
-                resources[SystemColors.MenuTextBrushKey] = text;
+                // A text box draws on the window brush but its default text is the control text
+                resources[typeof(TextBox)] = new Style(typeof(TextBox)) { Setters = { new Setter(Control.ForegroundProperty, text) } };
             }
         }
     }

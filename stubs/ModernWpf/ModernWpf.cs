@@ -1,6 +1,6 @@
 // Stand-in for the ModernWpf package, which NuGet does not serve. It holds only the members this
 // program calls: a message box that shows a plain WPF message box, and a theme manager that
-// recolours the application's window and control brushes. It is compiled into the app by
+// recolours the application's window and text box brushes. It is compiled into the app by
 // src/Windows10Debloater.csproj.
 using System.Windows;
 using System.Windows.Controls;

@@ -36,8 +36,6 @@ namespace ModernWpf
                 Brush text = dark ? Brushes.White : Brushes.Black;
                 ResourceDictionary resources = Application.Current.Resources;
                 resources[SystemColors.WindowBrushKey] = background;
-                resources[SystemColors.ControlBrushKey] = background;
-                resources[SystemColors.MenuBrushKey] = background;
                 resources[SystemColors.WindowTextBrushKey] = text;
                 // A text box draws on the window brush but its default text is the control text
                 resources[typeof(TextBox)] = new Style(typeof(TextBox)) { Setters = { new Setter(Control.ForegroundProperty, text) } };

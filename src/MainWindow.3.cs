@@ -683,7 +683,7 @@ namespace Windows10Debloater
         }
 
         /// <summary>
-        /// This resets the tooltips of the third-party category buttons to an empty string.
+        /// This resets the tooltips of the buttons of every category to an empty string.
         /// </summary>
         public void FTDClearToolTipsToAllRbtns()
         {
@@ -712,8 +712,7 @@ namespace Windows10Debloater
             listoflistRbtns.Add(contextmenuSec.RadioButtons);
             listoflistRbtns.Add(otherSec.RadioButtons);
 
-            // Only the third-party lists are iterated here.
-            foreach (List<RadioButton> listThirdRbtns in listoflistThirdRbtns)
+            foreach (List<RadioButton> listThirdRbtns in listoflistThirdRbtns.Concat(listoflistRbtns))
             {
                 foreach (RadioButton thirdrbutton in listThirdRbtns)
                 {

@@ -451,10 +451,10 @@ namespace Windows10Debloater
             }
             else
             {
+                boolOpenMenuSelectFileCompatible = false;
                 string messageholder = filenameSelect + " " + sftdselectionfilenotfoundmessage;
                 ModernWpf.MessageBox.Show(messageholder);
             }
-            // When the file is missing, the flag is left as the last call set it.
             return boolOpenMenuSelectFileCompatible;
         }
 
@@ -980,8 +980,8 @@ namespace Windows10Debloater
         public string EZDRunScript(string scriptText)
         {
             // A new runspace per call, so no variables or state carry over between chunks; errors
-            // from Invoke go to the caller's catch.
-            Runspace runspace = RunspaceFactory.CreateRunspace();
+            // from Invoke go to the caller's catch, and the runspace is disposed either way.
+            using Runspace runspace = RunspaceFactory.CreateRunspace();
             
             // open it
             runspace.Open();

@@ -215,12 +215,15 @@ namespace Windows10Debloater
             }
             catch { }
             
-            // These three keys are read outside any try. A missing key throws KeyNotFoundException
-            // out of ChangeUILanguage, and every assignment and refresh call after this point is
-            // skipped.
-            sezdebloatertabtbk = dictStringStringUI["sezdebloatertabtbk"];
-            sadvanceddebloatertabtbk = dictStringStringUI["sadvanceddebloatertabtbk"];
-            sfinetuningdebloatertabtbk = dictStringStringUI["sfinetuningdebloatertabtbk"];
+            // As above, a missing key keeps the old text of the fields after it and the rest of
+            // the window still changes.
+            try
+            {
+                sezdebloatertabtbk = dictStringStringUI["sezdebloatertabtbk"];
+                sadvanceddebloatertabtbk = dictStringStringUI["sadvanceddebloatertabtbk"];
+                sfinetuningdebloatertabtbk = dictStringStringUI["sfinetuningdebloatertabtbk"];
+            }
+            catch (Exception ex) {ModernWpf.MessageBox.Show(serroruitxtmessage + ex.ToString());}
             thirdpartytabtbk.Text = sthirdpartytab;
             browsersthirdpartytabtbk.Text = sbrowsersthirdpartytab;
             communicationsthirdpartytabtbk.Text = scommunicationsthirdpartytab;

@@ -169,8 +169,9 @@ namespace Windows10Debloater
         public void FTDAddRbtnsToTabs3Options(StackPanel sectionStackPanel, List<string> sectionListString, List<RadioButton> sectionListRbtns)
         {
             int y = 0;
-            // The row count is the item count divided by three, using integer division.
-            int x = sectionListString.Count() / 3;
+            // The row count is the item count divided by three, rounded up, so one or two options
+            // left over get a last, partial row.
+            int x = (sectionListString.Count() + 2) / 3;
             
             StackPanel column1Panel = new StackPanel { Name = "colPanel1" };
             sectionStackPanel.Children.Add(column1Panel);
@@ -275,7 +276,7 @@ namespace Windows10Debloater
         public void FTDAddRbtnsToTabsWithReadEdit3Options(StackPanel sectionStackPanel, List<string> sectionListString, List<RadioButton> sectionListRbtns)
         {
             int y = 0;
-            int x = sectionListString.Count() / 3;
+            int x = (sectionListString.Count() + 2) / 3;
             
             StackPanel column1Panel = new StackPanel { Name = "colPanel1" };
             sectionStackPanel.Children.Add(column1Panel);
@@ -313,6 +314,10 @@ namespace Windows10Debloater
                         RadioButton expTemp = new RadioButton { Content = sectionListString[y], Width = stdRbtnWidth, Height = stdRbtnHeight };                        
                         expTemp.Name = sectionListString[y];
                         expTemp.Uid = sectionListString[y];
+                        expTemp.Checked += Rbtn_Checked;
+                        expTemp.Click += Rbtn_Clicked;
+                        bool isChecked = false;
+                        expTemp.DataContext = isChecked;
                         // The RE button's name is "btn" plus the option text up to its first
                         // space, or the whole text when there is no space. For example, "Foo Bar"
                         // gives "btnFoo".
@@ -384,7 +389,7 @@ namespace Windows10Debloater
         public void FTDAddRbtnsToTabsWithReadEdit(StackPanel sectionStackPanel, List<string> sectionListString, List<RadioButton> sectionListRbtns)
         {
             int y = 0;
-            int x = sectionListString.Count() / 2;
+            int x = (sectionListString.Count() + 1) / 2;
             
             StackPanel column1Panel = new StackPanel { Name = "colPanel1" };
             sectionStackPanel.Children.Add(column1Panel);
@@ -508,8 +513,8 @@ namespace Windows10Debloater
         public void FTDAddRbtnsToTabsNormal(StackPanel sectionStackPanel, List<string> sectionListString, List<RadioButton> sectionListRbtns)
         {
             int y = 0;
-            // The row count is half the item count, using integer division.
-            int x = sectionListString.Count() / 2;
+            // The row count is half the item count, rounded up, so an odd last option gets a row.
+            int x = (sectionListString.Count() + 1) / 2;
             
             StackPanel column1Panel = new StackPanel { Name = "colPanel1" };
             sectionStackPanel.Children.Add(column1Panel);

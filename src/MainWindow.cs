@@ -662,8 +662,9 @@ namespace Windows10Debloater
             }
             else
             {
-                // When the file is missing, only a message is shown, and no section's SelectString
-                // is changed.
+                // When the file is missing, a message is shown, no section's SelectString is
+                // changed and false is returned.
+                boolOpenMenuSelectFileCompatible = false;
                 String stemp = filenameSelect + sftdselectionfilenotfoundmessage;
                 ModernWpf.MessageBox.Show(stemp);
             }

@@ -183,23 +183,37 @@ namespace Windows10Debloater
             // Top "a;x\n", key "bc", text "hi" and Bottom "\nd;y", the file becomes
             // "a;x\nbc;hi;\nd;y".
             sReadBackUpToolTipEnglishOutput = sToolTipEnglishTop + sJustFunctionName + ";" + tooltipEnglishTbox.Text + ";" + sToolTipEnglishBottom;
-            File.WriteAllText(englishToolTipsPathAndFilename, sReadBackUpToolTipEnglishOutput);
+            // A label file is left as it is when its entry had no text and its box is still empty:
+            // nothing changed, and a missing entry is not added without a text.
+            if (sToolTipEnglishFunctionHolder != "" || tooltipEnglishTbox.Text != "")
+            {
+                File.WriteAllText(englishToolTipsPathAndFilename, sReadBackUpToolTipEnglishOutput);
+            }
 
             string sReadBackUpButtonContentEnglishOutput = "";
             sReadBackUpButtonContentEnglishOutput = sButtonContentEnglishTop + sJustFunctionName + ";" + buttoncontentEnglishTbox.Text + ";" + sButtonContentEnglishBottom;
-            File.WriteAllText(englishCheckboxNamesPathAndFilename, sReadBackUpButtonContentEnglishOutput);
+            if (sButtonContentEnglishFunctionHolder != "" || buttoncontentEnglishTbox.Text != "")
+            {
+                File.WriteAllText(englishCheckboxNamesPathAndFilename, sReadBackUpButtonContentEnglishOutput);
+            }
 
             // Translated files are only rewritten for a non-English language, and the status line
-            // lists only the files actually written.
+            // lists only the files of that language.
             if(MainWindow.osLang != "en")
             {
                 string sReadFunctionToolTipTranslatedOutput = "";
                 sReadFunctionToolTipTranslatedOutput = sToolTipTranslateTop + sJustFunctionName + ";" + tooltipTranslateTbox.Text + ";" + sToolTipTranslateBottom;
-                File.WriteAllText(currentTranslatedToolTipsPathAndFilename, sReadFunctionToolTipTranslatedOutput);
+                if (sToolTipTranslateFunctionHolder != "" || tooltipTranslateTbox.Text != "")
+                {
+                    File.WriteAllText(currentTranslatedToolTipsPathAndFilename, sReadFunctionToolTipTranslatedOutput);
+                }
 
                 string sReadFunctionButtonContentTranslatedOutput = "";
                 sReadFunctionButtonContentTranslatedOutput = sButtonContentTranslateTop + sJustFunctionName + ";" + checkboxcontentTranslateTbox.Text + ";" + sButtonContentTranslateBottom;
-                File.WriteAllText(currentTranslatedCheckboxNamesPathAndFilename, sReadFunctionButtonContentTranslatedOutput);
+                if (sButtonContentTranslateFunctionHolder != "" || checkboxcontentTranslateTbox.Text != "")
+                {
+                    File.WriteAllText(currentTranslatedCheckboxNamesPathAndFilename, sReadFunctionButtonContentTranslatedOutput);
+                }
                 lblReadEditStatus.Text = srechangessavedmessage + " " + englishToolTipsPathAndFilename + ", " + currentTranslatedToolTipsPathAndFilename + ", " +
                     englishCheckboxNamesPathAndFilename + ", " + currentTranslatedCheckboxNamesPathAndFilename + ", " + functionsFileName + "!";
             }
@@ -220,34 +234,37 @@ namespace Windows10Debloater
                 string sReadToolTipScripts = "";
                 sReadToolTipScripts = File.ReadAllText(englishToolTipsPathAndFilename);
 
+                // Top starts as the whole file: when the entry is missing, the Substring below throws
+                // and Save adds the entry at the end on a line of its own, keeping the other entries.
+                sToolTipEnglishTop = sReadToolTipScripts.TrimEnd() + Environment.NewLine;
                 try
                 {
-                    // If the key is missing, IndexOf returns -1 and Substring throws, so the catch
+                    // If the key is missing, IndexOfEntry returns -1 and Substring throws, so the catch
                     // shows the exception and the Holder text stays empty.
-                    sToolTipEnglishTop = sReadToolTipScripts.Substring(0, sReadToolTipScripts.IndexOf(sJustFunctionName));
+                    sToolTipEnglishTop = sReadToolTipScripts.Substring(0, IndexOfEntry(sReadToolTipScripts));
                     // Top is empty when the key is at the very start of the file. The length here
                     // is measured from the first ";" in the file, which is the separator on this
                     // same line.
                     if (sToolTipEnglishTop.Length == 0)
                     {
-                        sToolTipEnglishFunctionHolder = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf(";", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1), 
-                            sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1) - sReadToolTipScripts.IndexOf(";"));
+                        sToolTipEnglishFunctionHolder = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf(";", IndexOfEntry(sReadToolTipScripts) + 1), 
+                            sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1) - sReadToolTipScripts.IndexOf(";"));
                     }
                     else
                     {
                         // When there is no newline after the key, the key is on the last line, so
                         // everything after it is taken.
-                        int iNextEnter = sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1);
+                        int iNextEnter = sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1);
 
                         if (iNextEnter == -1)
                         {
-                            sToolTipEnglishFunctionHolder = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf(sJustFunctionName) + sJustFunctionName.Length);
+                            sToolTipEnglishFunctionHolder = sReadToolTipScripts.Substring(IndexOfEntry(sReadToolTipScripts) + sJustFunctionName.Length);
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sToolTipEnglishFunctionHolder = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf(sJustFunctionName) + sJustFunctionName.Length, 
-                            sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1) - (sReadToolTipScripts.IndexOf(sJustFunctionName) + sJustFunctionName.Length));
+                            sToolTipEnglishFunctionHolder = sReadToolTipScripts.Substring(IndexOfEntry(sReadToolTipScripts) + sJustFunctionName.Length, 
+                            sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1) - (IndexOfEntry(sReadToolTipScripts) + sJustFunctionName.Length));
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -260,10 +277,10 @@ namespace Windows10Debloater
 
                     // Bottom keeps its leading newline so the rebuilt file stays split into lines.
                     // It stays empty when the key is on the last line.
-                    int iNextEnter2 = sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1);
+                    int iNextEnter2 = sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1);
                     if (iNextEnter2 != -1)
                     {
-                        sToolTipEnglishBottom = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1));
+                        sToolTipEnglishBottom = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1));
                     }
                 }
                 catch (Exception ex)
@@ -292,27 +309,28 @@ namespace Windows10Debloater
                 string sReadToolTipScripts = "";
                 sReadToolTipScripts = File.ReadAllText(currentTranslatedToolTipsPathAndFilename);
 
+                sToolTipTranslateTop = sReadToolTipScripts.TrimEnd() + Environment.NewLine;
                 try
                 {
-                    sToolTipTranslateTop = sReadToolTipScripts.Substring(0, sReadToolTipScripts.IndexOf(sJustFunctionName));
+                    sToolTipTranslateTop = sReadToolTipScripts.Substring(0, IndexOfEntry(sReadToolTipScripts));
                     if (sToolTipTranslateTop.Length == 0)
                     {
-                        sToolTipTranslateFunctionHolder = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf(";", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1), 
-                            sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1) - sReadToolTipScripts.IndexOf(";"));
+                        sToolTipTranslateFunctionHolder = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf(";", IndexOfEntry(sReadToolTipScripts) + 1), 
+                            sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1) - sReadToolTipScripts.IndexOf(";"));
                     }
                     else
                     {
-                        int iNextEnter = sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1);
+                        int iNextEnter = sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1);
 
                         if (iNextEnter == -1)
                         {
-                            sToolTipTranslateFunctionHolder = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf(sJustFunctionName) + sJustFunctionName.Length);
+                            sToolTipTranslateFunctionHolder = sReadToolTipScripts.Substring(IndexOfEntry(sReadToolTipScripts) + sJustFunctionName.Length);
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sToolTipTranslateFunctionHolder = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf(sJustFunctionName) + sJustFunctionName.Length, 
-                                sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1) - (sReadToolTipScripts.IndexOf(sJustFunctionName) + sJustFunctionName.Length));
+                            sToolTipTranslateFunctionHolder = sReadToolTipScripts.Substring(IndexOfEntry(sReadToolTipScripts) + sJustFunctionName.Length, 
+                                sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1) - (IndexOfEntry(sReadToolTipScripts) + sJustFunctionName.Length));
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -321,10 +339,10 @@ namespace Windows10Debloater
                         sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Replace(";", "");
                     }
 
-                    int iNextEnter2 = sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1);
+                    int iNextEnter2 = sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1);
                     if (iNextEnter2 != -1)
                     {
-                        sToolTipTranslateBottom = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf("\n", sReadToolTipScripts.IndexOf(sJustFunctionName) + 1));
+                        sToolTipTranslateBottom = sReadToolTipScripts.Substring(sReadToolTipScripts.IndexOf("\n", IndexOfEntry(sReadToolTipScripts) + 1));
                     }
                 }
                 catch (Exception ex)
@@ -359,30 +377,30 @@ namespace Windows10Debloater
                 string sReadEnglishButtonContents = "";
                 sReadEnglishButtonContents = File.ReadAllText(englishCheckboxNamesPathAndFilename);
 
+                sButtonContentEnglishTop = sReadEnglishButtonContents.TrimEnd() + Environment.NewLine;
                 try
                 {
-                    sButtonContentEnglishTop = sReadEnglishButtonContents.Substring(0, sReadEnglishButtonContents.IndexOf(sJustFunctionName));
+                    sButtonContentEnglishTop = sReadEnglishButtonContents.Substring(0, IndexOfEntry(sReadEnglishButtonContents));
                     if (sButtonContentEnglishTop.Length == 0)
                     {
                         sButtonContentEnglishFunctionHolder = sReadEnglishButtonContents.Substring(sReadEnglishButtonContents.IndexOf(";", 
-                            sReadEnglishButtonContents.IndexOf(sJustFunctionName) + 1), sReadEnglishButtonContents.IndexOf("\n", sReadEnglishButtonContents.IndexOf(sJustFunctionName) + 1) - sReadEnglishButtonContents.IndexOf(";"));
+                            IndexOfEntry(sReadEnglishButtonContents) + 1), sReadEnglishButtonContents.IndexOf("\n", IndexOfEntry(sReadEnglishButtonContents) + 1) - sReadEnglishButtonContents.IndexOf(";"));
 
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (sReadEnglishButtonContents.IndexOf("\n", sReadEnglishButtonContents.IndexOf(sJustFunctionName) + 1) > -1)
+                        if (sReadEnglishButtonContents.IndexOf("\n", IndexOfEntry(sReadEnglishButtonContents) + 1) > -1)
                         {
                             // The slice runs from the newline before the key to the newline after
-                            // it, so Trim removes both. If the key is on the first line,
-                            // LastIndexOf returns -1 and Substring throws into the catch.
+                            // it, so Trim removes both.
                             sButtonContentEnglishFunctionHolder = sReadEnglishButtonContents.Substring(sReadEnglishButtonContents.LastIndexOf("\n", 
-                                sReadEnglishButtonContents.IndexOf(sJustFunctionName)), sReadEnglishButtonContents.IndexOf("\n", sReadEnglishButtonContents.IndexOf(sJustFunctionName) + 1) - sReadEnglishButtonContents.LastIndexOf("\n", sReadEnglishButtonContents.IndexOf(sJustFunctionName))).Trim();
+                                IndexOfEntry(sReadEnglishButtonContents)), sReadEnglishButtonContents.IndexOf("\n", IndexOfEntry(sReadEnglishButtonContents) + 1) - sReadEnglishButtonContents.LastIndexOf("\n", IndexOfEntry(sReadEnglishButtonContents))).Trim();
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sButtonContentEnglishFunctionHolder = sReadEnglishButtonContents.Substring(sReadEnglishButtonContents.LastIndexOf("\n", sReadEnglishButtonContents.IndexOf(sJustFunctionName)));
+                            sButtonContentEnglishFunctionHolder = sReadEnglishButtonContents.Substring(sReadEnglishButtonContents.LastIndexOf("\n", IndexOfEntry(sReadEnglishButtonContents)));
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -393,9 +411,9 @@ namespace Windows10Debloater
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(0, sButtonContentEnglishFunctionHolder.IndexOf(";"));
                     }
 
-                    if (sReadEnglishButtonContents.IndexOf("\n", sReadEnglishButtonContents.IndexOf(sJustFunctionName) + 1) > -1)
+                    if (sReadEnglishButtonContents.IndexOf("\n", IndexOfEntry(sReadEnglishButtonContents) + 1) > -1)
                     {
-                        sButtonContentEnglishBottom = sReadEnglishButtonContents.Substring(sReadEnglishButtonContents.IndexOf("\n", sReadEnglishButtonContents.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentEnglishBottom = sReadEnglishButtonContents.Substring(sReadEnglishButtonContents.IndexOf("\n", IndexOfEntry(sReadEnglishButtonContents) + 1));
                     }
                     else
                     {
@@ -426,27 +444,28 @@ namespace Windows10Debloater
                 string sReadTranslatedButtonContents = "";
                 sReadTranslatedButtonContents = File.ReadAllText(currentTranslatedCheckboxNamesPathAndFilename);
 
+                sButtonContentTranslateTop = sReadTranslatedButtonContents.TrimEnd() + Environment.NewLine;
                 try
                 {
-                    sButtonContentTranslateTop = sReadTranslatedButtonContents.Substring(0, sReadTranslatedButtonContents.IndexOf(sJustFunctionName));
+                    sButtonContentTranslateTop = sReadTranslatedButtonContents.Substring(0, IndexOfEntry(sReadTranslatedButtonContents));
                     if (sButtonContentTranslateTop.Length == 0)
                     {
                         sButtonContentTranslateFunctionHolder = sReadTranslatedButtonContents.Substring(sReadTranslatedButtonContents.IndexOf(";", 
-                            sReadTranslatedButtonContents.IndexOf(sJustFunctionName) + 1), 
-                            sReadTranslatedButtonContents.IndexOf("\n", sReadTranslatedButtonContents.IndexOf(sJustFunctionName) + 1) - sReadTranslatedButtonContents.IndexOf(";"));
+                            IndexOfEntry(sReadTranslatedButtonContents) + 1), 
+                            sReadTranslatedButtonContents.IndexOf("\n", IndexOfEntry(sReadTranslatedButtonContents) + 1) - sReadTranslatedButtonContents.IndexOf(";"));
 
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (sReadTranslatedButtonContents.IndexOf("\n", sReadTranslatedButtonContents.IndexOf(sJustFunctionName) + 1) > -1)
+                        if (sReadTranslatedButtonContents.IndexOf("\n", IndexOfEntry(sReadTranslatedButtonContents) + 1) > -1)
                         {
-                            sButtonContentTranslateFunctionHolder = sReadTranslatedButtonContents.Substring(sReadTranslatedButtonContents.LastIndexOf("\n", sReadTranslatedButtonContents.IndexOf(sJustFunctionName)), sReadTranslatedButtonContents.IndexOf("\n", sReadTranslatedButtonContents.IndexOf(sJustFunctionName) + 1) - sReadTranslatedButtonContents.LastIndexOf("\n", sReadTranslatedButtonContents.IndexOf(sJustFunctionName))).Trim();
+                            sButtonContentTranslateFunctionHolder = sReadTranslatedButtonContents.Substring(sReadTranslatedButtonContents.LastIndexOf("\n", IndexOfEntry(sReadTranslatedButtonContents)), sReadTranslatedButtonContents.IndexOf("\n", IndexOfEntry(sReadTranslatedButtonContents) + 1) - sReadTranslatedButtonContents.LastIndexOf("\n", IndexOfEntry(sReadTranslatedButtonContents))).Trim();
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sButtonContentTranslateFunctionHolder = sReadTranslatedButtonContents.Substring(sReadTranslatedButtonContents.LastIndexOf("\n", sReadTranslatedButtonContents.IndexOf(sJustFunctionName)));
+                            sButtonContentTranslateFunctionHolder = sReadTranslatedButtonContents.Substring(sReadTranslatedButtonContents.LastIndexOf("\n", IndexOfEntry(sReadTranslatedButtonContents)));
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -455,9 +474,9 @@ namespace Windows10Debloater
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(0, sButtonContentTranslateFunctionHolder.IndexOf(";"));
                     }
 
-                    if (sReadTranslatedButtonContents.IndexOf("\n", sReadTranslatedButtonContents.IndexOf(sJustFunctionName) + 1) > -1)
+                    if (sReadTranslatedButtonContents.IndexOf("\n", IndexOfEntry(sReadTranslatedButtonContents) + 1) > -1)
                     {
-                        sButtonContentTranslateBottom = sReadTranslatedButtonContents.Substring(sReadTranslatedButtonContents.IndexOf("\n", sReadTranslatedButtonContents.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentTranslateBottom = sReadTranslatedButtonContents.Substring(sReadTranslatedButtonContents.IndexOf("\n", IndexOfEntry(sReadTranslatedButtonContents) + 1));
                     }
                     else
                     {
@@ -483,6 +502,16 @@ namespace Windows10Debloater
                 if(MainWindow.osLang != "en")
                     MessageBox.Show(currentTranslatedCheckboxNamesPathAndFilename + srefilenotexist);
             }
+        }
+
+        /// <summary>
+        /// The index of this window's entry in a "name;text;" file: the name at the start of a line
+        /// and followed by ';', so the same letters inside another name or a text are passed over.
+        /// -1 when the file has no such entry.
+        /// </summary>
+        private int IndexOfEntry(string fileText)
+        {
+            return ("\n" + fileText).IndexOf("\n" + sJustFunctionName + ";", StringComparison.Ordinal);
         }
 
         public bool CheckFileExists(string strFileName)

@@ -118,8 +118,8 @@ namespace Windows10Debloater
         }
         /// <summary>
         /// Every file is fully rewritten from the parts split off at load time plus the current box
-        /// contents. If loading failed, those parts may be empty or stale, and the file is still
-        /// overwritten with them.
+        /// contents. A label entry that was not found is added at the end of its file, and the
+        /// functions file is only written when its function was cut out of it.
         /// </summary>
         public void SaveButton(object sender, RoutedEventArgs e)
         {
@@ -131,7 +131,10 @@ namespace Windows10Debloater
             strSaveLine = strSaveLine + bottomScript;
             // Only the functions file goes through RemoveEmptyLines. The label files are written
             // exactly as rebuilt.
-            System.IO.File.WriteAllText(functionsFileName, RemoveEmptyLines(strSaveLine));
+            if (functionHolder != "")
+            {
+                System.IO.File.WriteAllText(functionsFileName, RemoveEmptyLines(strSaveLine));
+            }
 
             // save english tooltip
             string strSaveLineTooltipEnglish = "";
@@ -141,14 +144,22 @@ namespace Windows10Debloater
             // first one.
             strSaveLineTooltipEnglish = strSaveLineTooltipEnglish + sJustFunctionName + ";" + tooltipEnglishTbox.Text + ";";
             strSaveLineTooltipEnglish = strSaveLineTooltipEnglish + sToolTipEnglishBottom;
-            System.IO.File.WriteAllText(englishToolTipsPathAndFilename, strSaveLineTooltipEnglish);
+            // A label file is left as it is when its entry had no text and its box is still empty:
+            // nothing changed, and a missing entry is not added without a text.
+            if (sToolTipEnglishFunctionHolder != "" || tooltipEnglishTbox.Text != "")
+            {
+                System.IO.File.WriteAllText(englishToolTipsPathAndFilename, strSaveLineTooltipEnglish);
+            }
 
             // save english buttoncontent
             string strSaveLineButtonContentEnglish = "";
             strSaveLineButtonContentEnglish = strSaveLineButtonContentEnglish + sButtonContentEnglishTop;
             strSaveLineButtonContentEnglish = strSaveLineButtonContentEnglish + sJustFunctionName + ";" + buttoncontentEnglishTbox.Text + ";";
             strSaveLineButtonContentEnglish = strSaveLineButtonContentEnglish + sButtonContentEnglishBottom;
-            System.IO.File.WriteAllText(englishButtonContentsPathAndFilename, strSaveLineButtonContentEnglish);
+            if (sButtonContentEnglishFunctionHolder != "" || buttoncontentEnglishTbox.Text != "")
+            {
+                System.IO.File.WriteAllText(englishButtonContentsPathAndFilename, strSaveLineButtonContentEnglish);
+            }
 
             // when not English, save other 2 files
             if (MainWindow.osLang != "en")
@@ -158,14 +169,20 @@ namespace Windows10Debloater
                 strSaveLineTooltipTranslate = strSaveLineTooltipTranslate + sToolTipTranslateTop;
                 strSaveLineTooltipTranslate = strSaveLineTooltipTranslate + sJustFunctionName + ";" + tooltipTranslateTbox.Text + ";";
                 strSaveLineTooltipTranslate = strSaveLineTooltipTranslate + sToolTipTranslateBottom;
-                System.IO.File.WriteAllText(currentTranslatedToolTipsPathAndFilename, strSaveLineTooltipTranslate);
+                if (sToolTipTranslateFunctionHolder != "" || tooltipTranslateTbox.Text != "")
+                {
+                    System.IO.File.WriteAllText(currentTranslatedToolTipsPathAndFilename, strSaveLineTooltipTranslate);
+                }
 
                 // save translated buttoncontent
                 string strSaveLineButtonContentTranslate = "";
                 strSaveLineButtonContentTranslate = strSaveLineButtonContentTranslate + sButtonContentTranslateTop;
                 strSaveLineButtonContentTranslate = strSaveLineButtonContentTranslate + sJustFunctionName + ";" + buttoncontentTranslateTbox.Text + ";";
                 strSaveLineButtonContentTranslate = strSaveLineButtonContentTranslate + sButtonContentTranslateBottom;
-                System.IO.File.WriteAllText(currentTranslatedButtonContentsPathAndFilename, strSaveLineButtonContentTranslate);
+                if (sButtonContentTranslateFunctionHolder != "" || buttoncontentTranslateTbox.Text != "")
+                {
+                    System.IO.File.WriteAllText(currentTranslatedButtonContentsPathAndFilename, strSaveLineButtonContentTranslate);
+                }
 
                 lblReadEditStatus.Text = srechangessavedmessage + " " + englishToolTipsPathAndFilename + ", " + currentTranslatedToolTipsPathAndFilename + ", " + currentTranslatedButtonContentsPathAndFilename + ", " + functionsFileName + "!";
             }
@@ -178,7 +195,7 @@ namespace Windows10Debloater
         /// The label files hold one "name;text;" entry per line. Each is split into the text before
         /// the entry, the text between the first two ';' after the name, and the text from the
         /// entry's line break onwards, so that saving can rebuild the file with only that text
-        /// changed. The first occurrence of the name in the file is the one used.
+        /// changed. The first line that starts with the name and ';' is the one used.
         /// </summary>
         public void LoadToolTips()
         {
@@ -186,32 +203,35 @@ namespace Windows10Debloater
             {
                 string strTooltips = "";
                 strTooltips = System.IO.File.ReadAllText(englishToolTipsPathAndFilename);
+                // Top starts as the whole file: when the entry is missing, the Substring below throws
+                // and Save adds the entry at the end on a line of its own, keeping the other entries.
+                sToolTipEnglishTop = strTooltips.TrimEnd() + Environment.NewLine;
                 try
                 {
                     // get english tooltip top of function
-                    sToolTipEnglishTop = strTooltips.Substring(0, strTooltips.IndexOf(sJustFunctionName));
+                    sToolTipEnglishTop = strTooltips.Substring(0, IndexOfEntry(strTooltips));
                     // An empty top means the entry starts the file, so there is no line break
                     // before it to search back to.
                     if (sToolTipEnglishTop.Length == 0)
                     {
-                        sToolTipEnglishFunctionHolder = strTooltips.Substring(strTooltips.IndexOf(";", strTooltips.IndexOf(sJustFunctionName) + 1), strTooltips.IndexOf("\n", strTooltips.IndexOf(sJustFunctionName) + 1) - strTooltips.IndexOf(";"));
+                        sToolTipEnglishFunctionHolder = strTooltips.Substring(strTooltips.IndexOf(";", IndexOfEntry(strTooltips) + 1), strTooltips.IndexOf("\n", IndexOfEntry(strTooltips) + 1) - strTooltips.IndexOf(";"));
                         sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (((strTooltips.IndexOf("\n", strTooltips.IndexOf(sJustFunctionName) + 1)) > -1))
+                        if (((strTooltips.IndexOf("\n", IndexOfEntry(strTooltips) + 1)) > -1))
                         {
                             // For "A;tipA;\nB;tipB;\n" and name B (at index 8), this takes the
                             // span from the "\n" at 7 up to the "\n" at 15. That is "\nB;tipB;",
                             // trimmed to "B;tipB;", and then line 225 gives "tipB;".
-                            sToolTipEnglishFunctionHolder = strTooltips.Substring(strTooltips.LastIndexOf("\n", strTooltips.IndexOf(sJustFunctionName)), strTooltips.IndexOf("\n", strTooltips.IndexOf(sJustFunctionName) + 1) - strTooltips.LastIndexOf("\n", strTooltips.IndexOf(sJustFunctionName))).Trim();
+                            sToolTipEnglishFunctionHolder = strTooltips.Substring(strTooltips.LastIndexOf("\n", IndexOfEntry(strTooltips)), strTooltips.IndexOf("\n", IndexOfEntry(strTooltips) + 1) - strTooltips.LastIndexOf("\n", IndexOfEntry(strTooltips))).Trim();
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
                             // When no line break follows, the entry is the last line, so the rest
                             // of the file is taken.
-                            sToolTipEnglishFunctionHolder = strTooltips.Substring(strTooltips.LastIndexOf("\n", strTooltips.IndexOf(sJustFunctionName)));
+                            sToolTipEnglishFunctionHolder = strTooltips.Substring(strTooltips.LastIndexOf("\n", IndexOfEntry(strTooltips)));
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -222,12 +242,12 @@ namespace Windows10Debloater
                         sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(0, sToolTipEnglishFunctionHolder.IndexOf(";"));
                     }
                     // get english tooltip bottom of function
-                    if (((strTooltips.IndexOf("\n", strTooltips.IndexOf(sJustFunctionName) + 1)) > -1))
+                    if (((strTooltips.IndexOf("\n", IndexOfEntry(strTooltips) + 1)) > -1))
                     {
                         // The bottom starts at the line break ending this entry, so saving puts
                         // the rebuilt entry directly before it. For the example above it is "\n"
                         // from index 15.
-                        sToolTipEnglishBottom = strTooltips.Substring(strTooltips.IndexOf("\n", strTooltips.IndexOf(sJustFunctionName) + 1));
+                        sToolTipEnglishBottom = strTooltips.Substring(strTooltips.IndexOf("\n", IndexOfEntry(strTooltips) + 1));
                     }
                     else
                     {
@@ -259,25 +279,26 @@ namespace Windows10Debloater
             {
                 string strTooltipsTranslate = "";
                 strTooltipsTranslate = System.IO.File.ReadAllText(currentTranslatedToolTipsPathAndFilename);
+                sToolTipTranslateTop = strTooltipsTranslate.TrimEnd() + Environment.NewLine;
                 try
                 {
                     // get translated tooltip top of function
-                    sToolTipTranslateTop = strTooltipsTranslate.Substring(0, strTooltipsTranslate.IndexOf(sJustFunctionName));
+                    sToolTipTranslateTop = strTooltipsTranslate.Substring(0, IndexOfEntry(strTooltipsTranslate));
                     if (sToolTipTranslateTop.Length == 0)
                     {
-                        sToolTipTranslateFunctionHolder = strTooltipsTranslate.Substring(strTooltipsTranslate.IndexOf(";", strTooltipsTranslate.IndexOf(sJustFunctionName) + 1), strTooltipsTranslate.IndexOf("\n", strTooltipsTranslate.IndexOf(sJustFunctionName) + 1) - strTooltipsTranslate.IndexOf(";"));
+                        sToolTipTranslateFunctionHolder = strTooltipsTranslate.Substring(strTooltipsTranslate.IndexOf(";", IndexOfEntry(strTooltipsTranslate) + 1), strTooltipsTranslate.IndexOf("\n", IndexOfEntry(strTooltipsTranslate) + 1) - strTooltipsTranslate.IndexOf(";"));
                         sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (((strTooltipsTranslate.IndexOf("\n", strTooltipsTranslate.IndexOf(sJustFunctionName) + 1)) > -1))
+                        if (((strTooltipsTranslate.IndexOf("\n", IndexOfEntry(strTooltipsTranslate) + 1)) > -1))
                         {
-                            sToolTipTranslateFunctionHolder = strTooltipsTranslate.Substring(strTooltipsTranslate.LastIndexOf("\n", strTooltipsTranslate.IndexOf(sJustFunctionName)), strTooltipsTranslate.IndexOf("\n", strTooltipsTranslate.IndexOf(sJustFunctionName) + 1) - strTooltipsTranslate.LastIndexOf("\n", strTooltipsTranslate.IndexOf(sJustFunctionName))).Trim();
+                            sToolTipTranslateFunctionHolder = strTooltipsTranslate.Substring(strTooltipsTranslate.LastIndexOf("\n", IndexOfEntry(strTooltipsTranslate)), strTooltipsTranslate.IndexOf("\n", IndexOfEntry(strTooltipsTranslate) + 1) - strTooltipsTranslate.LastIndexOf("\n", IndexOfEntry(strTooltipsTranslate))).Trim();
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sToolTipTranslateFunctionHolder = strTooltipsTranslate.Substring(strTooltipsTranslate.LastIndexOf("\n", strTooltipsTranslate.IndexOf(sJustFunctionName)));
+                            sToolTipTranslateFunctionHolder = strTooltipsTranslate.Substring(strTooltipsTranslate.LastIndexOf("\n", IndexOfEntry(strTooltipsTranslate)));
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -286,9 +307,9 @@ namespace Windows10Debloater
                         sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(0, sToolTipTranslateFunctionHolder.IndexOf(";"));
                     }
                     // get translated tooltip bottom of function
-                    if (((strTooltipsTranslate.IndexOf("\n", strTooltipsTranslate.IndexOf(sJustFunctionName) + 1)) > -1))
+                    if (((strTooltipsTranslate.IndexOf("\n", IndexOfEntry(strTooltipsTranslate) + 1)) > -1))
                     {
-                        sToolTipTranslateBottom = strTooltipsTranslate.Substring(strTooltipsTranslate.IndexOf("\n", strTooltipsTranslate.IndexOf(sJustFunctionName) + 1));
+                        sToolTipTranslateBottom = strTooltipsTranslate.Substring(strTooltipsTranslate.IndexOf("\n", IndexOfEntry(strTooltipsTranslate) + 1));
                     }
                     else
                     {
@@ -326,25 +347,26 @@ namespace Windows10Debloater
             {
                 string strButtonContents = "";
                 strButtonContents = System.IO.File.ReadAllText(englishButtonContentsPathAndFilename);
+                sButtonContentEnglishTop = strButtonContents.TrimEnd() + Environment.NewLine;
                 try
                 {
                     // get english buttoncontent top of function
-                    sButtonContentEnglishTop = strButtonContents.Substring(0, strButtonContents.IndexOf(sJustFunctionName));
+                    sButtonContentEnglishTop = strButtonContents.Substring(0, IndexOfEntry(strButtonContents));
                     if (sButtonContentEnglishTop.Length == 0)
                     {
-                        sButtonContentEnglishFunctionHolder = strButtonContents.Substring(strButtonContents.IndexOf(";", strButtonContents.IndexOf(sJustFunctionName) + 1), strButtonContents.IndexOf("\n", strButtonContents.IndexOf(sJustFunctionName) + 1) - strButtonContents.IndexOf(";"));
+                        sButtonContentEnglishFunctionHolder = strButtonContents.Substring(strButtonContents.IndexOf(";", IndexOfEntry(strButtonContents) + 1), strButtonContents.IndexOf("\n", IndexOfEntry(strButtonContents) + 1) - strButtonContents.IndexOf(";"));
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (((strButtonContents.IndexOf("\n", strButtonContents.IndexOf(sJustFunctionName) + 1)) > -1))
+                        if (((strButtonContents.IndexOf("\n", IndexOfEntry(strButtonContents) + 1)) > -1))
                         {
-                            sButtonContentEnglishFunctionHolder = strButtonContents.Substring(strButtonContents.LastIndexOf("\n", strButtonContents.IndexOf(sJustFunctionName)), strButtonContents.IndexOf("\n", strButtonContents.IndexOf(sJustFunctionName) + 1) - strButtonContents.LastIndexOf("\n", strButtonContents.IndexOf(sJustFunctionName))).Trim();
+                            sButtonContentEnglishFunctionHolder = strButtonContents.Substring(strButtonContents.LastIndexOf("\n", IndexOfEntry(strButtonContents)), strButtonContents.IndexOf("\n", IndexOfEntry(strButtonContents) + 1) - strButtonContents.LastIndexOf("\n", IndexOfEntry(strButtonContents))).Trim();
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sButtonContentEnglishFunctionHolder = strButtonContents.Substring(strButtonContents.LastIndexOf("\n", strButtonContents.IndexOf(sJustFunctionName)));
+                            sButtonContentEnglishFunctionHolder = strButtonContents.Substring(strButtonContents.LastIndexOf("\n", IndexOfEntry(strButtonContents)));
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -353,9 +375,9 @@ namespace Windows10Debloater
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(0, sButtonContentEnglishFunctionHolder.IndexOf(";"));
                     }
                     // get english buttoncontent bottom of function
-                    if (((strButtonContents.IndexOf("\n", strButtonContents.IndexOf(sJustFunctionName) + 1)) > -1))
+                    if (((strButtonContents.IndexOf("\n", IndexOfEntry(strButtonContents) + 1)) > -1))
                     {
-                        sButtonContentEnglishBottom = strButtonContents.Substring(strButtonContents.IndexOf("\n", strButtonContents.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentEnglishBottom = strButtonContents.Substring(strButtonContents.IndexOf("\n", IndexOfEntry(strButtonContents) + 1));
                     }
                     else
                     {
@@ -383,25 +405,26 @@ namespace Windows10Debloater
             {
                 string strButtonContentsTranslate = "";
                 strButtonContentsTranslate = System.IO.File.ReadAllText(currentTranslatedButtonContentsPathAndFilename);
+                sButtonContentTranslateTop = strButtonContentsTranslate.TrimEnd() + Environment.NewLine;
                 try
                 {
                     // get translated buttoncontent top of function
-                    sButtonContentTranslateTop = strButtonContentsTranslate.Substring(0, strButtonContentsTranslate.IndexOf(sJustFunctionName));
+                    sButtonContentTranslateTop = strButtonContentsTranslate.Substring(0, IndexOfEntry(strButtonContentsTranslate));
                     if (sButtonContentTranslateTop.Length == 0)
                     {
-                        sButtonContentTranslateFunctionHolder = strButtonContentsTranslate.Substring(strButtonContentsTranslate.IndexOf(";", strButtonContentsTranslate.IndexOf(sJustFunctionName) + 1), strButtonContentsTranslate.IndexOf("\n", strButtonContentsTranslate.IndexOf(sJustFunctionName) + 1) - strButtonContentsTranslate.IndexOf(";"));
+                        sButtonContentTranslateFunctionHolder = strButtonContentsTranslate.Substring(strButtonContentsTranslate.IndexOf(";", IndexOfEntry(strButtonContentsTranslate) + 1), strButtonContentsTranslate.IndexOf("\n", IndexOfEntry(strButtonContentsTranslate) + 1) - strButtonContentsTranslate.IndexOf(";"));
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (((strButtonContentsTranslate.IndexOf("\n", strButtonContentsTranslate.IndexOf(sJustFunctionName) + 1)) > -1))
+                        if (((strButtonContentsTranslate.IndexOf("\n", IndexOfEntry(strButtonContentsTranslate) + 1)) > -1))
                         {
-                            sButtonContentTranslateFunctionHolder = strButtonContentsTranslate.Substring(strButtonContentsTranslate.LastIndexOf("\n", strButtonContentsTranslate.IndexOf(sJustFunctionName)), strButtonContentsTranslate.IndexOf("\n", strButtonContentsTranslate.IndexOf(sJustFunctionName) + 1) - strButtonContentsTranslate.LastIndexOf("\n", strButtonContentsTranslate.IndexOf(sJustFunctionName))).Trim();
+                            sButtonContentTranslateFunctionHolder = strButtonContentsTranslate.Substring(strButtonContentsTranslate.LastIndexOf("\n", IndexOfEntry(strButtonContentsTranslate)), strButtonContentsTranslate.IndexOf("\n", IndexOfEntry(strButtonContentsTranslate) + 1) - strButtonContentsTranslate.LastIndexOf("\n", IndexOfEntry(strButtonContentsTranslate))).Trim();
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sButtonContentTranslateFunctionHolder = strButtonContentsTranslate.Substring(strButtonContentsTranslate.LastIndexOf("\n", strButtonContentsTranslate.IndexOf(sJustFunctionName)));
+                            sButtonContentTranslateFunctionHolder = strButtonContentsTranslate.Substring(strButtonContentsTranslate.LastIndexOf("\n", IndexOfEntry(strButtonContentsTranslate)));
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -410,9 +433,9 @@ namespace Windows10Debloater
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(0, sButtonContentTranslateFunctionHolder.IndexOf(";"));
                     }
                     // get translated buttoncontent bottom of function
-                    if (((strButtonContentsTranslate.IndexOf("\n", strButtonContentsTranslate.IndexOf(sJustFunctionName) + 1)) > -1))
+                    if (((strButtonContentsTranslate.IndexOf("\n", IndexOfEntry(strButtonContentsTranslate) + 1)) > -1))
                     {
-                        sButtonContentTranslateBottom = strButtonContentsTranslate.Substring(strButtonContentsTranslate.IndexOf("\n", strButtonContentsTranslate.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentTranslateBottom = strButtonContentsTranslate.Substring(strButtonContentsTranslate.IndexOf("\n", IndexOfEntry(strButtonContentsTranslate) + 1));
                     }
                     else
                     {
@@ -460,17 +483,16 @@ namespace Windows10Debloater
                     // at index 0), the next "<#" is at 10, so the body is Substring(5, 5) =
                     // "\r\nx\r\n".
                     functionHolder = strFunctions.Substring(strFunctions.IndexOf(functionNameReadEdit) + functionNameReadEdit.Length, strFunctions.IndexOf("<#", strFunctions.IndexOf(functionNameReadEdit) + 1) - (strFunctions.IndexOf(functionNameReadEdit) + functionNameReadEdit.Length));
-                    // The bottom part starts at the last "\n" before the next marker, so the next
-                    // marker's line stays whole. In the example above that is index 9, giving
-                    // "\n<#B#>".
-                    bottomScript = strFunctions.Substring(strFunctions.LastIndexOf("\n", strFunctions.IndexOf("<#", strFunctions.IndexOf(functionNameReadEdit) + 1)));
+                    // The bottom part starts at the next marker, after the body's last line break.
+                    // In the example above that is index 10, giving "<#B#>".
+                    bottomScript = strFunctions.Substring(strFunctions.IndexOf("<#", strFunctions.IndexOf(functionNameReadEdit) + 1));
                 }
                 catch (Exception)
                 {
                     // not worried about doing anything with exception here
                 }
                 // An empty body counts as not found, even when the marker exists with nothing
-                // between it and the next one.
+                // between it and the next one, and Save then leaves the functions file as it is.
                 if (functionHolder == "")
                 {
                     tboxReadEdit.Text = srefunctionnotfound;
@@ -484,6 +506,15 @@ namespace Windows10Debloater
             {
                 System.Windows.MessageBox.Show(functionsFileName + srefilenotexist);
             }
+        }
+        /// <summary>
+        /// The index of this window's entry in a "name;text;" file: the name at the start of a line
+        /// and followed by ';', so the same letters inside another name or a text are passed over.
+        /// -1 when the file has no such entry.
+        /// </summary>
+        private int IndexOfEntry(string fileText)
+        {
+            return ("\n" + fileText).IndexOf("\n" + sJustFunctionName + ";", StringComparison.Ordinal);
         }
         public bool CheckFileExists(string strFileName)
         {

@@ -168,10 +168,12 @@ namespace Windows10Debloater
             fileSave += topScript;
             fileSave += tboxReadEdit.Text;
             fileSave += bottomScript;
-            // The file is rebuilt as top + edited block + bottom, so the saved text only lines up
-            // if LoadFunctionScript cut the file successfully; if it did not, topScript and
-            // bottomScript are still empty and the script file becomes just the text box contents.
-            System.IO.File.WriteAllText(functionsFileName, fileSave);
+            // The file is rebuilt as top + edited block + bottom, so it is only written when
+            // LoadFunctionScript cut the function out of it; otherwise it is left as it is.
+            if (functionHolder != "")
+            {
+                System.IO.File.WriteAllText(functionsFileName, fileSave);
+            }
 
             //english tooltips
 
@@ -183,7 +185,12 @@ namespace Windows10Debloater
             // that ended the old entry, so the line layout of the file stays as it was.
             tempToolTipEnf += sJustFunctionName + ";" + tooltipEnglishTbox.Text + ";";
             tempToolTipEnf += sToolTipEnglishBottom;
-            System.IO.File.WriteAllText(englishToolTipsPathAndFilename, tempToolTipEnf);
+            // A label file is left as it is when its entry had no text and its box is still empty:
+            // nothing changed, and a missing entry is not added without a text.
+            if (sToolTipEnglishFunctionHolder != "" || tooltipEnglishTbox.Text != "")
+            {
+                System.IO.File.WriteAllText(englishToolTipsPathAndFilename, tempToolTipEnf);
+            }
 
 
 
@@ -195,7 +202,10 @@ namespace Windows10Debloater
             tempButtonrbtnEn += sButtonContentEnglishTop;
             tempButtonrbtnEn += sJustFunctionName + ";" + buttoncontentEnglishTbox.Text + ";";
             tempButtonrbtnEn += sButtonContentEnglishBottom;
-            System.IO.File.WriteAllText(englishRadioButtonNamesPathAndFilename, tempButtonrbtnEn);
+            if (sButtonContentEnglishFunctionHolder != "" || buttoncontentEnglishTbox.Text != "")
+            {
+                System.IO.File.WriteAllText(englishRadioButtonNamesPathAndFilename, tempButtonrbtnEn);
+            }
 
 
             //translated tooltips and button content
@@ -207,7 +217,10 @@ namespace Windows10Debloater
                 tempToolTipTrans += sToolTipTranslateTop;
                 tempToolTipTrans += sJustFunctionName + ";" + tooltipTranslateTbox.Text + ";";
                 tempToolTipTrans += sToolTipTranslateBottom;
-                System.IO.File.WriteAllText(currentTranslatedToolTipsPathAndFilename, tempToolTipTrans);
+                if (sToolTipTranslateFunctionHolder != "" || tooltipTranslateTbox.Text != "")
+                {
+                    System.IO.File.WriteAllText(currentTranslatedToolTipsPathAndFilename, tempToolTipTrans);
+                }
 
                 //button content
                 //combine sButtonContentTranslateTop, buttoncontentTranslateTbox.Text, sButtonContentTranslateBottom and save
@@ -215,7 +228,10 @@ namespace Windows10Debloater
                 tempButtonrbtnTrans += sButtonContentTranslateTop;
                 tempButtonrbtnTrans += sJustFunctionName + ";" + buttoncontentTranslateTbox.Text + ";";
                 tempButtonrbtnTrans += sButtonContentTranslateBottom;
-                System.IO.File.WriteAllText(currentTranslatedRadioButtonNamesPathAndFilename, tempButtonrbtnTrans);
+                if (sButtonContentTranslateFunctionHolder != "" || buttoncontentTranslateTbox.Text != "")
+                {
+                    System.IO.File.WriteAllText(currentTranslatedRadioButtonNamesPathAndFilename, tempButtonrbtnTrans);
+                }
 
                 lblReadEditStatus.Text = srechangessavedmessage + " " + englishToolTipsPathAndFilename + ", " + currentTranslatedToolTipsPathAndFilename + ", " + englishRadioButtonNamesPathAndFilename + ", " + currentTranslatedRadioButtonNamesPathAndFilename +
                     ", " + functionsFileName + "!";
@@ -235,10 +251,13 @@ namespace Windows10Debloater
                 string fileRead = "";
 
                 fileRead = System.IO.File.ReadAllText(englishToolTipsPathAndFilename);
+                // Top starts as the whole file: when the entry is missing, the Substring below throws
+                // and Save adds the entry at the end on a line of its own, keeping the other entries.
+                sToolTipEnglishTop = fileRead.TrimEnd() + Environment.NewLine;
                 try
                 {
                     //get top portion of file 
-                    sToolTipEnglishTop = fileRead.Substring(0, fileRead.IndexOf(sJustFunctionName));
+                    sToolTipEnglishTop = fileRead.Substring(0, IndexOfEntry(fileRead));
 
                     //if there is no portion, get the function by finding the sJustFunctionName then find the first ; after that as its the 
                     //function name then find the last one from that point
@@ -248,7 +267,7 @@ namespace Windows10Debloater
                         // When the name is at the very start of the file, the text is taken from
                         // the first ";" up to the end of that line; the ";" characters left in it
                         // are removed further down.
-                        sToolTipEnglishFunctionHolder = fileRead.Substring(fileRead.IndexOf(";", (fileRead.IndexOf(sJustFunctionName) + 1)), (fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1)
+                        sToolTipEnglishFunctionHolder = fileRead.Substring(fileRead.IndexOf(";", (IndexOfEntry(fileRead) + 1)), (fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1)
                             - fileRead.IndexOf(";")));
                     }
 
@@ -256,17 +275,17 @@ namespace Windows10Debloater
                     {
                         // A name on the last line has no newline after it, so the rest of the file
                         // after the name is used, starting after the first ";".
-                        if (fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName)+1) == -1)
+                        if (fileRead.IndexOf("\n", IndexOfEntry(fileRead)+1) == -1)
                         {
-                            sToolTipEnglishFunctionHolder = fileRead.Substring(fileRead.IndexOf(sJustFunctionName) +
+                            sToolTipEnglishFunctionHolder = fileRead.Substring(IndexOfEntry(fileRead) +
                                 sJustFunctionName.Length);
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";")+1);
                         }
 
                         else
                         {
-                            sToolTipEnglishFunctionHolder = fileRead.Substring(fileRead.IndexOf(sJustFunctionName) +
-                                sJustFunctionName.Length,  fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1) - (fileRead.IndexOf(sJustFunctionName) +
+                            sToolTipEnglishFunctionHolder = fileRead.Substring(IndexOfEntry(fileRead) +
+                                sJustFunctionName.Length,  fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1) - (IndexOfEntry(fileRead) +
                                 sJustFunctionName.Length));
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
@@ -282,9 +301,9 @@ namespace Windows10Debloater
                     
 
                     //get bottom of test file after the portion we're changing
-                    if (fileRead.IndexOf("\n", (fileRead.IndexOf(sJustFunctionName) + 1)) != -1)
+                    if (fileRead.IndexOf("\n", (IndexOfEntry(fileRead) + 1)) != -1)
                     {
-                        sToolTipEnglishBottom = fileRead.Substring(fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1));
+                        sToolTipEnglishBottom = fileRead.Substring(fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1));
                     }
                     
                 }
@@ -319,33 +338,34 @@ namespace Windows10Debloater
                 string fileRead = "";
 
                 fileRead = System.IO.File.ReadAllText(currentTranslatedToolTipsPathAndFilename);
+                sToolTipTranslateTop = fileRead.TrimEnd() + Environment.NewLine;
                 try
                 {
                     //get top portion of file 
-                    sToolTipTranslateTop = fileRead.Substring(0, fileRead.IndexOf(sJustFunctionName));
+                    sToolTipTranslateTop = fileRead.Substring(0, IndexOfEntry(fileRead));
 
                     //if there is no portion, get the function by finding the sJustFunctionName then find the first ; after that as its the 
                     //function name then find the last one from that point
 
                     if (sToolTipTranslateTop.Length == 0)
                     {
-                        sToolTipTranslateFunctionHolder = fileRead.Substring(fileRead.IndexOf(";", (fileRead.IndexOf(sJustFunctionName) + 1)), (fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1)
+                        sToolTipTranslateFunctionHolder = fileRead.Substring(fileRead.IndexOf(";", (IndexOfEntry(fileRead) + 1)), (fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1)
                             - fileRead.IndexOf(";")));
                     }
 
                     else
                     {
-                        if (fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1) == -1)
+                        if (fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1) == -1)
                         {
-                            sToolTipTranslateFunctionHolder = fileRead.Substring(fileRead.IndexOf(sJustFunctionName) +
+                            sToolTipTranslateFunctionHolder = fileRead.Substring(IndexOfEntry(fileRead) +
                                 sJustFunctionName.Length);
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
 
                         else
                         {
-                            sToolTipTranslateFunctionHolder = fileRead.Substring(fileRead.IndexOf(sJustFunctionName) +
-                                sJustFunctionName.Length, fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1) - (fileRead.IndexOf(sJustFunctionName) +
+                            sToolTipTranslateFunctionHolder = fileRead.Substring(IndexOfEntry(fileRead) +
+                                sJustFunctionName.Length, fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1) - (IndexOfEntry(fileRead) +
                                 sJustFunctionName.Length));
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
@@ -358,9 +378,9 @@ namespace Windows10Debloater
 
 
                     //get bottom of test file after the portion we're changing
-                    if (fileRead.IndexOf("\n", (fileRead.IndexOf(sJustFunctionName) + 1)) != -1)
+                    if (fileRead.IndexOf("\n", (IndexOfEntry(fileRead) + 1)) != -1)
                     {
-                        sToolTipTranslateBottom = fileRead.Substring(fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1));
+                        sToolTipTranslateBottom = fileRead.Substring(fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1));
                     }
                 }
                 catch (Exception ex)
@@ -403,14 +423,18 @@ namespace Windows10Debloater
                     //get top portion of file 
                     topScript = fileRead.Substring(0, fileRead.LastIndexOf("#", fileRead.IndexOf(functionNameReadEdit)));
 
+                    // The next "Function" after this one; the last function in the file runs to its end.
+                    int iNextFunction = fileRead.IndexOf("Function", fileRead.IndexOf(functionNameReadEdit) + 1);
+                    if (iNextFunction == -1) { iNextFunction = fileRead.Length - 1; }
+
                     //get the function with what's before it, e.g. # Function 10, and after it, e.g. what the next function is:
                     //# Function 17 - last } before "Function" which is what last #Function _ was found at, add { on because stops 1 character early
                     functionHolder = fileRead.Substring(fileRead.LastIndexOf("#", fileRead.IndexOf(functionNameReadEdit)), 
-                        fileRead.LastIndexOf("}", fileRead.IndexOf("Function", fileRead.IndexOf(functionNameReadEdit) + 1))
+                        fileRead.LastIndexOf("}", iNextFunction)
                         - (fileRead.LastIndexOf("#", fileRead.IndexOf(functionNameReadEdit)) - 1));
 
                     //get bottom of test file after the portion we're changing
-                    bottomScript = fileRead.Substring(fileRead.LastIndexOf("}", fileRead.IndexOf("Function", fileRead.IndexOf(functionNameReadEdit) + 1)));
+                    bottomScript = fileRead.Substring(fileRead.LastIndexOf("}", iNextFunction));
                     //remove the first character which is }
                     bottomScript = bottomScript.Substring(1);
                 }
@@ -445,17 +469,18 @@ namespace Windows10Debloater
                 string fileRead = "";
 
                 fileRead = System.IO.File.ReadAllText(englishRadioButtonNamesPathAndFilename);
+                sButtonContentEnglishTop = fileRead.TrimEnd() + Environment.NewLine;
                 try
                 {
                     //get top portion of file 
-                    sButtonContentEnglishTop = fileRead.Substring(0, fileRead.IndexOf(sJustFunctionName));
+                    sButtonContentEnglishTop = fileRead.Substring(0, IndexOfEntry(fileRead));
 
                     //if there is no portion, don't start last index of "\" as none would be found, nor first index of ";" as none would be found
                     //just find first ";" and first index off "\n" and get substring between those two, i.e. without that portion; then remove ";"
                     if (sButtonContentEnglishTop.Length == 0)
                     {
                         sButtonContentEnglishFunctionHolder = fileRead.Substring(fileRead.IndexOf(";",
-                            (fileRead.IndexOf(sJustFunctionName) + 1)), (fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1)
+                            (IndexOfEntry(fileRead) + 1)), (fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1)
                             - fileRead.IndexOf(";")));
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                     }
@@ -463,14 +488,14 @@ namespace Windows10Debloater
                     else
                     {
                         if (fileRead.IndexOf("\n",
-                            fileRead.IndexOf(sJustFunctionName) + 1) > -1)
+                            IndexOfEntry(fileRead) + 1) > -1)
                         {
                             // For a label on a later line the text runs from the newline before
                             // the name to the newline after it and is trimmed, then cut after the
                             // first ";", so "Name;Label;" gives "Label;".
                             sButtonContentEnglishFunctionHolder = fileRead.Substring(fileRead.LastIndexOf("\n",
-                            fileRead.IndexOf(sJustFunctionName)), (fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1)
-                            - fileRead.LastIndexOf("\n", fileRead.IndexOf(sJustFunctionName)))).Trim();
+                            IndexOfEntry(fileRead)), (fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1)
+                            - fileRead.LastIndexOf("\n", IndexOfEntry(fileRead)))).Trim();
 
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
@@ -478,7 +503,7 @@ namespace Windows10Debloater
                         else
                         {
                             sButtonContentEnglishFunctionHolder = fileRead.Substring(fileRead.LastIndexOf("\n",
-                            fileRead.IndexOf(sJustFunctionName)));
+                            IndexOfEntry(fileRead)));
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
 
@@ -497,9 +522,9 @@ namespace Windows10Debloater
 
 
                     //get bottom of test file after the portion we're changing
-                    if (fileRead.IndexOf("\n", (fileRead.IndexOf(sJustFunctionName) + 1)) > -1)
+                    if (fileRead.IndexOf("\n", (IndexOfEntry(fileRead) + 1)) > -1)
                     {
-                        sButtonContentEnglishBottom = fileRead.Substring(fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentEnglishBottom = fileRead.Substring(fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1));
                     }
                     else
                     {
@@ -539,35 +564,36 @@ namespace Windows10Debloater
                 string fileRead = "";
 
                 fileRead = System.IO.File.ReadAllText(currentTranslatedRadioButtonNamesPathAndFilename);
+                sButtonContentTranslateTop = fileRead.TrimEnd() + Environment.NewLine;
                 try
                 {
                     //get top portion of file 
-                    sButtonContentTranslateTop = fileRead.Substring(0, fileRead.IndexOf(sJustFunctionName));
+                    sButtonContentTranslateTop = fileRead.Substring(0, IndexOfEntry(fileRead));
 
                     //if there is no portion, don't start last index of "\" as none would be found, nor first index of ";" as none would be found
                     //just find first ";" and first index off "\n" and get substring between those two, i.e. without that portion; then remove ";"
                     if (sButtonContentTranslateTop.Length == 0)
                     {
                         sButtonContentTranslateFunctionHolder = fileRead.Substring(fileRead.IndexOf(";",
-                            (fileRead.IndexOf(sJustFunctionName) + 1)), (fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1)
+                            (IndexOfEntry(fileRead) + 1)), (fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1)
                             - fileRead.IndexOf(";")));
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                     }
 
                     else
                     {
-                        if (fileRead.IndexOf("\n",fileRead.IndexOf(sJustFunctionName) + 1) > -1)
+                        if (fileRead.IndexOf("\n",IndexOfEntry(fileRead) + 1) > -1)
                         {
                             sButtonContentTranslateFunctionHolder = fileRead.Substring(fileRead.LastIndexOf("\n",
-                            fileRead.IndexOf(sJustFunctionName)), (fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1)
-                            - fileRead.LastIndexOf("\n", fileRead.IndexOf(sJustFunctionName)))).Trim();
+                            IndexOfEntry(fileRead)), (fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1)
+                            - fileRead.LastIndexOf("\n", IndexOfEntry(fileRead)))).Trim();
 
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
                             sButtonContentTranslateFunctionHolder = fileRead.Substring(fileRead.LastIndexOf("\n",
-                            fileRead.IndexOf(sJustFunctionName)));
+                            IndexOfEntry(fileRead)));
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         
@@ -584,9 +610,9 @@ namespace Windows10Debloater
 
 
                     //get bottom of test file after the portion we're changing
-                    if (fileRead.IndexOf("\n", (fileRead.IndexOf(sJustFunctionName) + 1)) > -1)
+                    if (fileRead.IndexOf("\n", (IndexOfEntry(fileRead) + 1)) > -1)
                     {
-                        sButtonContentTranslateBottom = fileRead.Substring(fileRead.IndexOf("\n", fileRead.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentTranslateBottom = fileRead.Substring(fileRead.IndexOf("\n", IndexOfEntry(fileRead) + 1));
                     }
                     else
                     {
@@ -624,6 +650,16 @@ namespace Windows10Debloater
 
 
 
+
+        /// <summary>
+        /// The index of this window's entry in a "name;text;" file: the name at the start of a line
+        /// and followed by ';', so the same letters inside another name or a text are passed over.
+        /// -1 when the file has no such entry.
+        /// </summary>
+        private int IndexOfEntry(string fileText)
+        {
+            return ("\n" + fileText).IndexOf("\n" + sJustFunctionName + ";", StringComparison.Ordinal);
+        }
 
         /// <summary>
         /// Returns whether the path names an existing file; callers show a file-does-not-exist

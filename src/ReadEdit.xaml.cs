@@ -84,9 +84,12 @@ namespace Windows10Debloater
                 // Function <functionname> {
                 // functionBody
                 // }
-                // stops at last } before the next # followed by "Function" 
-                functionHolder = allModuleText.Substring((allModuleText.LastIndexOf("#", allModuleText.IndexOf(functionNameReadEdit))), (((allModuleText.LastIndexOf("}", allModuleText.IndexOf("Function", allModuleText.IndexOf(functionNameReadEdit) + 1)))) - ((allModuleText.LastIndexOf("#", allModuleText.IndexOf(functionNameReadEdit))) - 1)));
-                bottomSophiaModule = allModuleText.Substring((allModuleText.LastIndexOf("}", allModuleText.IndexOf("Function", allModuleText.IndexOf(functionNameReadEdit) + 1))));
+                // stops at last } before the next # followed by "Function", or at the last } of the
+                // module for its last function
+                int iNextFunction = allModuleText.IndexOf("Function", allModuleText.IndexOf(functionNameReadEdit) + 1);
+                if (iNextFunction == -1) iNextFunction = allModuleText.Length - 1;
+                functionHolder = allModuleText.Substring((allModuleText.LastIndexOf("#", allModuleText.IndexOf(functionNameReadEdit))), (((allModuleText.LastIndexOf("}", iNextFunction))) - ((allModuleText.LastIndexOf("#", allModuleText.IndexOf(functionNameReadEdit))) - 1)));
+                bottomSophiaModule = allModuleText.Substring((allModuleText.LastIndexOf("}", iNextFunction)));
                 // This drops the closing "}", which already ends functionHolder, so that a save
                 // does not repeat it.
                 bottomSophiaModule = bottomSophiaModule.Substring(1);

@@ -55,10 +55,9 @@ namespace Windows10Debloater
         public EZDReadEdit(string functionName, Button btn)
         {
             InitializeComponent();
-            Button objButton = btn as Button;
             // The button's Name is the key used in all four label files and, wrapped as
             // "<#Name#>", in the functions file.
-            functionNameReadEdit = (string)objButton.Name.ToString();
+            functionNameReadEdit = btn.Name;
             sFunctionName = functionName;
             this.Title = srereadedittitle + " " + functionNameReadEdit;
             // The window opens in read mode, and every text box starts read-only until Edit is
@@ -69,15 +68,15 @@ namespace Windows10Debloater
             buttoncontentEnglishTbox.IsReadOnly = true;
             buttoncontentTranslateTbox.IsReadOnly = true;
             lblReadEditStatus.Text = sreadmodemessage;
-            tooltipTranslateTb.Text = (string)stooltiptranslation + ": " + sCurrentLanguage;
-            buttoncontentEnglishTb.Text = (string)sbuttonnameenglish;
-            buttoncontentTranslateTb.Text = (string)sbuttonnametranslation + ": " + sCurrentLanguage;
-            readEditReadBtn.Content = (string)sreadbtn;
-            readEditReadBtn.ToolTip = (string)sreadbtn;
-            readEditBtn.Content = (string)seditbtn;
-            readEditBtn.ToolTip = (string)seditbtn;
-            readEditSaveBtn.Content = (string)ssavebtn;
-            readEditSaveBtn.ToolTip = (string)ssavebtn;
+            tooltipTranslateTb.Text = stooltiptranslation + ": " + sCurrentLanguage;
+            buttoncontentEnglishTb.Text = sbuttonnameenglish;
+            buttoncontentTranslateTb.Text = sbuttonnametranslation + ": " + sCurrentLanguage;
+            readEditReadBtn.Content = sreadbtn;
+            readEditReadBtn.ToolTip = sreadbtn;
+            readEditBtn.Content = seditbtn;
+            readEditBtn.ToolTip = seditbtn;
+            readEditSaveBtn.Content = ssavebtn;
+            readEditSaveBtn.ToolTip = ssavebtn;
             // This must be set before LoadFunctionScript, which wraps functionNameReadEdit in
             // markers in place.
             sJustFunctionName = functionNameReadEdit;
@@ -256,7 +255,7 @@ namespace Windows10Debloater
                 }
                 catch (Exception excpt)
                 {
-                    System.Windows.MessageBox.Show((string)excpt.ToString());
+                    System.Windows.MessageBox.Show(excpt.ToString());
                 }
                 // An empty label is reported in the script box, but LoadFunctionScript runs later
                 // and overwrites that box.
@@ -318,7 +317,7 @@ namespace Windows10Debloater
                 }
                 catch (Exception excpt)
                 {
-                    System.Windows.MessageBox.Show((string)excpt.ToString());
+                    System.Windows.MessageBox.Show(excpt.ToString());
                 }
                 if (sToolTipTranslateFunctionHolder == "")
                 {
@@ -386,7 +385,7 @@ namespace Windows10Debloater
                 }
                 catch (Exception excpt)
                 {
-                    System.Windows.MessageBox.Show((string)excpt.ToString());
+                    System.Windows.MessageBox.Show(excpt.ToString());
                 }
                 if (sButtonContentEnglishFunctionHolder == "")
                 {
@@ -444,7 +443,7 @@ namespace Windows10Debloater
                 }
                 catch (Exception excpt)
                 {
-                    System.Windows.MessageBox.Show((string)excpt.ToString());
+                    System.Windows.MessageBox.Show(excpt.ToString());
                 }
                 if (sButtonContentTranslateFunctionHolder == "")
                 {

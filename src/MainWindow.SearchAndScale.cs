@@ -815,7 +815,7 @@ namespace Windows10Debloater
             stringUI = stringUI.Replace("\n", "").Replace("\r", "").Replace("\t", "").Replace("\"", "");
             // The split produces a flat, alternating sequence of key, value, key, value. A value
             // that contains its own ';' shifts every pair after it out of step.
-            listStringUI = (List<string>)stringUI.Split(';').ToList();
+            listStringUI = stringUI.Split(';').ToList();
         } // Ends the function to create the list to hold the UI
           // language strings from the CSV language files.
 

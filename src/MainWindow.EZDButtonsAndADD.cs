@@ -33,8 +33,8 @@ namespace Windows10Debloater
                 // with ';' produces one empty last field, which the group loop drops because it is
                 // never part of a full group of four.
                 listStringButton = cleanFileText.Split(';').ToList();
-                List<string> listStringTempEZDBThingy = new List<string>();
-                List<string> listStringTempEZDBThingy2 = new List<string>();
+                List<string> listStringColumnOneButtons = new List<string>();
+                List<string> listStringColumnTwoButtons = new List<string>();
                 // Fields are read in groups of four separated by ';'. The first two go to the
                 // first column and the next two to the second column. In each pair the first field
                 // is the button name and the second is the caption. An incomplete group at the end
@@ -42,23 +42,23 @@ namespace Windows10Debloater
                 // dropped.
                 for (int i = 0; i + 3 < listStringButton.Count; i += 4)
                 {
-                    listStringTempEZDBThingy.Add(listStringButton[i]);
-                    listStringTempEZDBThingy.Add(listStringButton[i + 1]);
-                    listStringTempEZDBThingy2.Add(listStringButton[i + 2]);
-                    listStringTempEZDBThingy2.Add(listStringButton[i + 3]);
+                    listStringColumnOneButtons.Add(listStringButton[i]);
+                    listStringColumnOneButtons.Add(listStringButton[i + 1]);
+                    listStringColumnTwoButtons.Add(listStringButton[i + 2]);
+                    listStringColumnTwoButtons.Add(listStringButton[i + 3]);
                 }
                 // The list is rebuilt on each call. Tooltip and caption changes reach only the
                 // buttons created by the most recent call.
                 listBtnsEZD = new List<Button>();
                 // This conditional checks that there are enough button pairs in the text file
                 // The list must have an even number of strings (for used for button pairs)
-                if (listStringTempEZDBThingy.Count % 2 == 0 & listStringTempEZDBThingy2.Count % 2 == 0)
+                if (listStringColumnOneButtons.Count % 2 == 0 & listStringColumnTwoButtons.Count % 2 == 0)
                 {
                     // Evenly split count, for each stackpanel, the Count is halved
-                    int evenlySplitCount = listStringTempEZDBThingy.Count / 2;
+                    int evenlySplitCount = listStringColumnOneButtons.Count / 2;
                     // Every group adds exactly two strings to each list, so half the count is the
                     // number of button rows in that column.
-                    int evenlySplitCount2 = listStringTempEZDBThingy2.Count / 2;
+                    int evenlySplitCount2 = listStringColumnTwoButtons.Count / 2;
 
                     // Create a grid that will be placed in the UI, within the existing stackpanel
                     Grid grid1 = new Grid();
@@ -79,7 +79,7 @@ namespace Windows10Debloater
                         Button readEditButton = new Button();
                         // The RE button gets the same Name as its caption button.
                         // EZDReadEditWindow can therefore tell which entry was clicked.
-                        readEditButton.Name = listStringTempEZDBThingy[i * 2].ToString();
+                        readEditButton.Name = listStringColumnOneButtons[i * 2].ToString();
                         readEditButton.Content = "RE";
                         readEditButton.Click += new RoutedEventHandler(EZDReadEditWindow);
                         readEditButton.Height = 32;
@@ -89,8 +89,8 @@ namespace Windows10Debloater
                         // This Name is the key looked up in dictStringStringEZDToolTips and
                         // dictStringStringEZDBtnContent, so it must match the keys in the language
                         // files exactly.
-                        button1.Name = listStringTempEZDBThingy[i * 2].ToString();
-                        button1.Content = listStringTempEZDBThingy[i * 2 + 1].ToString();
+                        button1.Name = listStringColumnOneButtons[i * 2].ToString();
+                        button1.Content = listStringColumnOneButtons[i * 2 + 1].ToString();
                         button1.Click += new RoutedEventHandler(EZDButtons_Click);
                         button1.Height = 32;
                         button1.Width = 145;
@@ -124,15 +124,15 @@ namespace Windows10Debloater
                         StackPanel stackPanel2 = new StackPanel();
                         stackPanel2.Orientation = Orientation.Horizontal;
                         Button readEditButton = new Button();
-                        readEditButton.Name = listStringTempEZDBThingy2[i * 2].ToString();
+                        readEditButton.Name = listStringColumnTwoButtons[i * 2].ToString();
                         readEditButton.Content = "RE";
                         readEditButton.Click += new RoutedEventHandler(EZDReadEditWindow);
                         readEditButton.Height = 32;
                         readEditButton.Width = 32;
                         readEditButton.Margin = new Thickness(0, 0, 3, 0);
 
-                        button2.Name = listStringTempEZDBThingy2[i * 2].ToString();
-                        button2.Content = listStringTempEZDBThingy2[i * 2 + 1].ToString();
+                        button2.Name = listStringColumnTwoButtons[i * 2].ToString();
+                        button2.Content = listStringColumnTwoButtons[i * 2 + 1].ToString();
                         button2.Click += new RoutedEventHandler(EZDButtons_Click);
                         button2.Height = 32;
                         button2.Width = 145;
@@ -802,7 +802,7 @@ namespace Windows10Debloater
             FTDAddToolTipsToAllRbtns();
         }
 
-        public void CheckLanguageChangeRbtnsToolTipsNotworking()
+        public void CheckLanguageChangeRbtnsToolTips()
         {
             string folderLocalizations = @"Localizations\";
             string folderADD = @"advancedebloater\";

@@ -170,7 +170,7 @@ namespace Windows10Debloater
         internal Grid gezdebloaterreadeditrunbuttons;
         internal Button ezdreadbtn;
         internal Button ezdeditbtn;
-        internal Button ezdtunscriptbtn;
+        internal Button ezdrunscriptbtn;
         internal TextBlock ezdoutputtbk;
         /// <summary>
         /// Read-only because it only shows run output. Wrapping keeps long lines visible without
@@ -437,10 +437,10 @@ namespace Windows10Debloater
             ezdeditbtn.Click += EZDEditButton;
             Grid.SetColumn(ezdeditbtn, 1);
             gezdebloaterreadeditrunbuttons.Children.Add(ezdeditbtn);
-            ezdtunscriptbtn = new Button();
-            ezdtunscriptbtn.Click += EZDRunScript_Click;
-            Grid.SetColumn(ezdtunscriptbtn, 2);
-            gezdebloaterreadeditrunbuttons.Children.Add(ezdtunscriptbtn);
+            ezdrunscriptbtn = new Button();
+            ezdrunscriptbtn.Click += EZDRunScript_Click;
+            Grid.SetColumn(ezdrunscriptbtn, 2);
+            gezdebloaterreadeditrunbuttons.Children.Add(ezdrunscriptbtn);
             Grid.SetRow(gezdebloaterreadeditrunbuttons, 2);
             gezdebloaterrightside.Children.Add(gezdebloaterreadeditrunbuttons);
 

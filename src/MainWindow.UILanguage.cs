@@ -209,7 +209,7 @@ namespace Windows10Debloater
                 ezdscriptscrollbarstbk.Text = sezdscriptscrollbarstbk;
                 ezdreadbtn.Content = sezdreadbtn;
                 ezdeditbtn.Content = sezdeditbtn;
-                ezdtunscriptbtn.Content = sezdrunscriptbtn;
+                ezdrunscriptbtn.Content = sezdrunscriptbtn;
                 ezdoutputtbk.Text = sezdoutputtbk;
                 ezdclearbtn.Content = sezdclearbtn;
             }

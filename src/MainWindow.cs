@@ -335,7 +335,7 @@ namespace Windows10Debloater
             }
             this.FTDChangeRbtnContentsBasedOnFileName(ReturnFileNameBasedOnLang(currentTranslatedRadioButtonNamesPathAndFilenameFTD, englishFTDRadioButtonNamesPathAndFilename));
             this.ClearToolTipsStringsListsDicts();
-            this.CheckLanguageChangeRbtnsToolTipsNotworking();
+            this.CheckLanguageChangeRbtnsToolTips();
             this.FTDChangeRbtnsThemeToCurrentSetting();
             this.FTDOpenCurrentRbtnSelectionsFromTempMemory();
             this.FTDRunSearchUsedBefore();

@@ -55,21 +55,20 @@ namespace Windows10Debloater
             // Each column takes numLanguageItemsCol buttons. With 10, items 1–10, 11–20 and 21–30
             // fill the three columns. Only the first three columns' worth of languages get a
             // visible button.
-            int quarterit = numLanguageItemsCol;
             int cnt = 0;
             foreach (WDLanguage tlLang in MainWindow.listWDLanguage)
             {
                 cnt = cnt + 1;
                 StackPanel sPanel = new StackPanel();
-                if (cnt <= quarterit)
+                if (cnt <= numLanguageItemsCol)
                 {
                     sPanel = sPanel1;
                 }
-                else if (cnt <= (quarterit * 2))
+                else if (cnt <= (numLanguageItemsCol * 2))
                 {
                     sPanel = sPanel2;
                 }
-                else if (cnt <= (quarterit * 3))
+                else if (cnt <= (numLanguageItemsCol * 3))
                 {
                     sPanel = sPanel3;
                 }
@@ -98,16 +97,16 @@ namespace Windows10Debloater
             InitializeComponent();
             Title = sabouttitle;
             //get version dot together
-            System.Reflection.Assembly executingAssemblymyAssemblyInfo = System.Reflection.Assembly.GetExecutingAssembly();
-            FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(executingAssemblymyAssemblyInfo.Location);
+            System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(executingAssembly.Location);
             string programVersion = myFileVersionInfo.FileVersion;
             string trimversion = programVersion.Substring(0, programVersion.Length - 2);
             txtBlckVersion.Text = "Version " + trimversion;
             FileVersionInfo myFileVersionInfoCopyright = FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location);
             string programCopyright = myFileVersionInfoCopyright.LegalCopyright;
-            string programCopyrightBeforeorg = programCopyright.Substring(0, programCopyright.IndexOf("©") + 1);
+            string programCopyrightBeforeYear = programCopyright.Substring(0, programCopyright.IndexOf("©") + 1);
             string year = programCopyright.Substring(programCopyright.IndexOf("©") + 1);
-            string trimCopyright = programCopyrightBeforeorg.Substring(programCopyrightBeforeorg.IndexOf(" ")).Trim() + " 2020 - " + year.Trim();
+            string trimCopyright = programCopyrightBeforeYear.Substring(programCopyrightBeforeYear.IndexOf(" ")).Trim() + " 2020 - " + year.Trim();
             txtBlckCopyright.Text = trimCopyright;
         }
         void Hyperlink_RequestNavigate(object sender, System.Windows.Navigation.RequestNavigateEventArgs e)

@@ -222,7 +222,7 @@ namespace Windows10Debloater
                         {
                             // For "A;tipA;\nB;tipB;\n" and name B (at index 8), this takes the
                             // span from the "\n" at 7 up to the "\n" at 15. That is "\nB;tipB;",
-                            // trimmed to "B;tipB;", and then line 225 gives "tipB;".
+                            // trimmed to "B;tipB;", and then the next line gives "tipB;".
                             sToolTipEnglishFunctionHolder = strTooltips.Substring(strTooltips.LastIndexOf("\n", IndexOfEntry(strTooltips)), strTooltips.IndexOf("\n", IndexOfEntry(strTooltips) + 1) - strTooltips.LastIndexOf("\n", IndexOfEntry(strTooltips))).Trim();
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
@@ -464,7 +464,7 @@ namespace Windows10Debloater
         }
         public void LoadFunctionScript()
         {
-            // The markers are added only here, after line 126 has copied the bare name into
+            // The markers are added only here, after the constructor has copied the bare name into
             // sJustFunctionName. The text files are keyed by the bare name, and the functions file
             // by the "<#name#>" form.
             functionNameReadEdit = "<#" + functionNameReadEdit + "#>";
